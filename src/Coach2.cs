@@ -1,0 +1,36 @@
+using System;
+
+[Serializable]
+public class Coach2 : Character
+{
+	public Coach2() : base()
+	{
+		// Same fifteen goals as Butterfinger2, Gigi2 and Gilbert2; the lists are separate objects,
+		// so progress is not shared between them.
+		_achievements.Add(new GetToWorld (2));
+		_achievements.Add(new WallJumpCount(1));
+		_achievements.Add(new GemsCount(2));
+		_achievements.Add(new CoinsCount(20));
+		_achievements.Add(new JumpCount(30));
+		_achievements.Add(new CoinsCount(40));
+		_achievements.Add(new JumpCount(50));
+		_achievements.Add(new CoinsCount(60));
+		_achievements.Add(new JumpCount(70));
+		_achievements.Add(new CoinsCount(80));
+		_achievements.Add(new JumpCount(90));
+		_achievements.Add(new CoinsCount(100));
+		_achievements.Add(new JumpCount(101));
+		_achievements.Add(new CoinsCount(200));
+		_achievements.Add(new JumpCount(300));
+
+		// Counted after the Adds, giving 15.
+		_nbObjTotal = _achievements.Count;
+		_charID = "Coach XX";
+
+		// Only the first _nbObj goals start active; each later goal waits for a completion.
+		for (int i = 0; i < _nbObj; i++)
+		{
+			_achievements[i]._active = true;
+		}
+	}
+}
