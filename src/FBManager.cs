@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using Stores;
-using Facebook.MiniJSON;
 using Facebook.Unity;
 
 /// <summary>

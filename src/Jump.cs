@@ -1,5 +1,4 @@
 using UnityEngine;
-using OrbCreationExtensions;
 
 /// <summary>
 /// Singleton jump state with a private constructor; every user shares this one instance, so all

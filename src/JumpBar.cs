@@ -1,5 +1,4 @@
 using UnityEngine;
-using OrbCreationExtensions;
 
 /// <summary>
 /// Singleton state for the jump launched from a bar; GB._dir, the direction of that bar, decides
