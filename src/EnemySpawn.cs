@@ -24,7 +24,7 @@ public class EnemySpawn : MonoBehaviour
 		// With that boost, one free gem is placed at the spawner and no enemy is spawned, since
 		// _nbSpawn stays 0.
 		if(LevelManager.singleton._boostType.Exists (x => x == BoostType.ENEMYINTOGEM)){
-			_gems.Add(DynamicObjectPool.singleton._tilesPool[TileType.GEM].Find(c => !c.gameObject.activeSelf && !c.used).GetComponent<Gem>());
+			_gems.Add(DynamicObjectPool.singleton._tilesPool[(int)TileType.GEM].Find(c => !c.gameObject.activeSelf && !c.used).GetComponent<Gem>());
 			_gems [_gems.Count - 1].chosen = true;
 			_gems [_gems.Count - 1]._active = true;
 			_gems[_gems.Count-1].gameObject.SetActive(true);

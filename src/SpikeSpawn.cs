@@ -37,14 +37,14 @@ public class SpikeSpawn : MonoBehaviour
 				// The gem boost wins over the coin boost; spikes are placed only when neither is
 				// active.
 				if(LevelManager.singleton._boostType.Exists (x => x == BoostType.SPIKEINTOGEM)){
-					_gems.Add(DynamicObjectPool.singleton._tilesPool[TileType.GEM].Find(c => !c.gameObject.activeSelf && !c.used).GetComponent<Gem>());
+					_gems.Add(DynamicObjectPool.singleton._tilesPool[(int)TileType.GEM].Find(c => !c.gameObject.activeSelf && !c.used).GetComponent<Gem>());
 					_gems [_gems.Count - 1].chosen = true;
 					_gems [_gems.Count - 1]._active = true;
 					_gems[_gems.Count-1].gameObject.SetActive(true);
 					_gems[_gems.Count-1].gameObject.transform.position = new Vector3(transform.position.x + w/2, transform.position.y + i/2, 0);
 				}else if(LevelManager.singleton._boostType.Exists (x => x == BoostType.SPIKESTOCOINS)){
 					// Each coin cell is a 1 by 1 CoinSpawn started through its own Init.
-					_coins.Add(DynamicObjectPool.singleton._tilesPool[TileType.COIN].Find(c => !c.gameObject.activeSelf && !c.used).GetComponent<CoinSpawn>());
+					_coins.Add(DynamicObjectPool.singleton._tilesPool[(int)TileType.COIN].Find(c => !c.gameObject.activeSelf && !c.used).GetComponent<CoinSpawn>());
 					int _nbcoinInSpawn = UnityEngine.Random.Range(0, 2);
 					_coins[_coins.Count-1].gameObject.SetActive(true);
 					_coins[_coins.Count-1].gameObject.transform.position = new Vector3(transform.position.x + w/2, transform.position.y + i/2, 0);

@@ -5,72 +5,8 @@ using UnityEngine;
 /// without a null check, except promoMMButton and promoCodeButton. The pack buttons are read only
 /// while their event flag is set.
 /// </summary>
-public static class UIData
+public static partial class UIData
 {
-	public static UIButton optionButton;
-
-	public static UISprite mainMenuObjSprite;
-
-	public static UIButton noAdsButton;
-
-	public static UILabel highScoreMainLabel;
-
-	public static UIButton promoMMButton;
-
-	public static UIButton halloweenPackButton;
-
-	public static UIButton christmasPackButton;
-
-	public static UIButton youtubeButton;
-
-	public static UIButton promoCodeButton;
-
-	public static UILabel coinsNbLabel;
-
-	public static UILabel metersLabel;
-
-	public static UISprite sprite;
-
-	public static UILabel inGameGemNbLabel;
-
-	public static UISprite coinsBonusSprite;
-
-	public static UISprite metersBonusSprite;
-
-	public static UILabel inGameIslandNbLabel;
-
-	public static UIButton inGamePauseButton;
-
-	public static UIButton leaderBoardEndButton;
-
-	public static UISprite anchorMoneyPanelSprite;
-
-	public static UILabel pauseWorldLabel;
-
-	public static UISprite pauseLineSprite;
-
-	public static UILabel pauseMetersLabel;
-
-	public static UILabel pauseCoinsNbLabel;
-
-	public static UISprite endRunOneMorelifeLineSprite;
-
-	public static UILabel endRunOneMorelifeMetersLabel;
-
-	public static UILabel endRunOneMorelifeCoinsNbLabel;
-
-	/// <summary>
-	/// These four fields are written only by ShiftUI and read by UnshiftUI. UnshiftUI restores the
-	/// meters and coins rows correctly only after ShiftUI has run in the same session.
-	/// </summary>
-	private static float _pauseMetersShift;
-
-	private static float _metersSpriteShift;
-
-	private static float _spriteCoinsShift;
-
-	private static float _metersUnshift;
-
 	/// <summary>
 	/// Moves everything down by GV._heightShift, or by half of it for the main menu, high score,
 	/// no-ads and end-of-run items. It does nothing once ads are removed. No state records a

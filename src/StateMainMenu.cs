@@ -1,0 +1,7 @@
+/// <summary>
+/// Camera setting of the main menu, stored as an int in MenuManager._stateMainMenu.
+/// </summary>
+public enum StateMainMenu
+{
+	MainMenu = 0
+}
