@@ -24,7 +24,8 @@ namespace UnityEngine
 		}
 		public Quaternion rotation
 		{
-			get { return (object)_parent == null ? lrot : _parent.rotation * lrot; }
+			// Read back with w >= 0, so the sign of z flips once per half turn (GrabBar counts turns by it).
+			get { Quaternion q = (object)_parent == null ? lrot : _parent.rotation * lrot; return q.w < 0f ? new Quaternion(-q.x, -q.y, -q.z, -q.w) : q; }
 			set { lrot = (object)_parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return Norm(rotation.eulerAngles); } set { rotation = Quaternion.Euler(value); } }

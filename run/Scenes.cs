@@ -1,0 +1,122 @@
+// The two scenes, which are not written, built by the host: the objects that held the game's own components, named as
+// the code finds them (GameObject.Find, Transform.Find under the pool, or a static singleton), woken in the order the
+// code needs. No NGUI widget is made but the one GameManager.Awake reads: the widget tree is the scenes' content, so
+// code that reads a widget throws a NullReferenceException there, as Unity would. The tests call the same builders.
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.ImageEffects;
+
+public static class Scenes
+{
+	// StartScene: the loading label, and the loader that loads GameplayRoom on its second frame.
+	public static void BuildStartScene()
+	{
+		Make("LoadingText", null, typeof(Text));
+		Make("LoadSceneAtStart", null, typeof(LoadSceneAtStart));
+	}
+
+	// GameplayRoom. AddComponent wakes a component at once, so each object comes after the ones its Awake looks up,
+	// and GameManager comes after every Awake it relies on (pool, chunk parser, level manager, player, camera).
+	public static void BuildGameplayRoom()
+	{
+		GameObject cam = Make("Main Camera", null, typeof(Camera), typeof(Blur), typeof(CameraController));
+		cam.tag = "MainCamera";
+		cam.transform.position = new Vector3(0f, 1f, -6.5f);
+		Make("cloud", cam.transform);
+		Make("[IN RUN]Directional light", null);
+		Make("[CHARS]Directional light", null);
+		Make("[CHARSSELECTED]Directional light", null);
+		Make("BouchonBumpPassage", null, typeof(MeshRenderer)).GetComponent<MeshRenderer>().sharedMaterial = Mat("Scene/bouchon");
+		Make("Chunks", null);
+		Make("BG", null);
+		Make("CharactersContainer", null);
+		Make("ParticlesManager", null, typeof(ParticlesManager));
+
+		// The audio sources are scene data, set before SoundManager wakes: 0 steps, 1 bar and wall loops, 2 music,
+		// the rest sound effects.
+		GameObject sound = Make("SoundManager", null);
+		sound.SetActive(false);
+		SoundManager soundManager = sound.AddComponent<SoundManager>();
+		soundManager.arrAudioSources = new AudioSource[8];
+		for (int i = 0; i < soundManager.arrAudioSources.Length; i++)
+		{
+			soundManager.arrAudioSources[i] = sound.AddComponent<AudioSource>();
+		}
+		sound.SetActive(true);
+
+		// The player: its model (the Animator the states drive; the character shop swaps it for a Character1 rig),
+		// the foot trigger the states test by name, and the invincibility projector. PlayerController wakes last,
+		// once the camera, the particles and the sounds are up.
+		GameObject player = Make("Player", null, typeof(Rigidbody), typeof(CapsuleCollider));
+		player.tag = "Player";
+		player.layer = LayerMask.NameToLayer("Player");
+		player.GetComponent<Rigidbody>().useGravity = false;
+		CapsuleCollider body = player.GetComponent<CapsuleCollider>();
+		body.center = new Vector3(0f, 0.5f, 0f);
+		body.radius = 0.25f;
+		body.height = 1f;
+		Make("Angelo_rig", player.transform, typeof(Animator));
+		GameObject foot = Make("FootCollider", player.transform, typeof(BoxCollider), typeof(ColliderReaction));
+		foot.tag = "PlayerColliders";
+		foot.layer = player.layer;
+		foot.GetComponent<BoxCollider>().size = new Vector3(0.3f, 0.1f, 0.3f);
+		foot.GetComponent<BoxCollider>().isTrigger = true;
+		Make("projectorInvincibility", player.transform, typeof(Projector)).GetComponent<Projector>().material = Mat("Scene/projector");
+		player.AddComponent<PlayerController>();
+
+		// Found by GameManager.Awake while still active; their FollowPlayerX2 (which hides them) wakes after it.
+		GameObject[] followers = { Make("X2Follower", null), Make("GiftFollower", null), Make("magnetFollower", null) };
+
+		GameObject pool = Make("DynamicObjectPool", null);
+		foreach (string child in new[] { "Tiles", "Enemies", "Coins", "Spikes" })
+		{
+			Make(child, pool.transform);
+		}
+		pool.AddComponent<DynamicObjectPool>();
+		Make("ChunkParser", null, typeof(ChunkParser));
+		Make("LevelManager", null, typeof(LevelManager));
+		// By name: some of these classes (GameManager, MenuInGame) are internal to the game's assembly.
+		foreach (string name in new[] { "SaveManager", "BonusFunctions", "MenuManager", "MainMenu", "MenuInGame", "MenuEndGame", "PauseMenu",
+			"BumpMenu", "ShopMenu", "OptionsMenu", "AchievementMenu", "EndRunOneMoreLifeMenu", "PromoCodeMenu", "MenuIndependent", "EndGameDaily",
+			"MenuChristmas", "MenuHalloween", "FacebookLoginPopUp", "AdvertisementManager", "Purchaser", "GameCenterScript", "GameStatus" })
+		{
+			Make(name, null, GameType(name));
+		}
+		CharacterShopMenu shop = Make("CharacterShopMenu", null, typeof(CharacterShopMenu)).GetComponent<CharacterShopMenu>();
+		shop._charCointainerSlot = (GameObject)Resources.Load("Scene/CharContainerSlot", typeof(GameObject));
+		shop._trigger = (GameObject)Resources.Load("Scene/CharTrigger", typeof(GameObject));
+
+		// The one widget GameManager.Awake itself needs: UIData.Init ends by reading its width, unguarded.
+		Make("MainMenuQuestRewardSprite", null, typeof(UISprite));
+		Make("GameManager", null, GameType("GameManager"));
+		foreach (GameObject follower in followers)
+		{
+			follower.AddComponent<FollowPlayerX2>();
+		}
+	}
+
+	static GameObject Make(string name, Transform parent, params Type[] components)
+	{
+		GameObject g = new GameObject(name);
+		if (parent != null)
+		{
+			g.transform.parent = parent;
+		}
+		foreach (Type t in components)
+		{
+			g.AddComponent(t);
+		}
+		return g;
+	}
+
+	static Type GameType(string name)
+	{
+		return typeof(LevelManager).Assembly.GetType(name, true);
+	}
+
+	static Material Mat(string path)
+	{
+		return (Material)Resources.Load(path, typeof(Material));
+	}
+}
