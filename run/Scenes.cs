@@ -16,8 +16,8 @@ public static class Scenes
 		Make("LoadSceneAtStart", null, typeof(LoadSceneAtStart));
 	}
 
-	// GameplayRoom. AddComponent wakes a component at once, so each object comes after the ones its Awake looks up,
-	// and GameManager comes after every Awake it relies on (pool, chunk parser, level manager, player, camera).
+	// GameplayRoom. AddComponent wakes a component at once, so each object comes after the ones its Awake looks up:
+	// GameManager after every Awake it relies on (pool, chunk parser, level manager, player, camera), the menus after it.
 	public static void BuildGameplayRoom()
 	{
 		GameObject cam = Make("Main Camera", null, typeof(Camera), typeof(Blur), typeof(CameraController));
@@ -76,6 +76,10 @@ public static class Scenes
 		pool.AddComponent<DynamicObjectPool>();
 		Make("ChunkParser", null, typeof(ChunkParser));
 		Make("LevelManager", null, typeof(LevelManager));
+		// GameManager.Awake runs UIData.Init, which the menus' Awakes read, so it wakes before them. The one widget it
+		// needs itself: UIData.Init ends by reading this sprite's width, unguarded.
+		Make("MainMenuQuestRewardSprite", null, typeof(UISprite));
+		Make("GameManager", null, GameType("GameManager"));
 		// By name: some of these classes (GameManager, MenuInGame) are internal to the game's assembly.
 		foreach (string name in new[] { "SaveManager", "BonusFunctions", "MenuManager", "MainMenu", "MenuInGame", "MenuEndGame", "PauseMenu",
 			"BumpMenu", "ShopMenu", "OptionsMenu", "AchievementMenu", "EndRunOneMoreLifeMenu", "PromoCodeMenu", "MenuIndependent", "EndGameDaily",
@@ -87,9 +91,6 @@ public static class Scenes
 		shop._charCointainerSlot = (GameObject)Resources.Load("Scene/CharContainerSlot", typeof(GameObject));
 		shop._trigger = (GameObject)Resources.Load("Scene/CharTrigger", typeof(GameObject));
 
-		// The one widget GameManager.Awake itself needs: UIData.Init ends by reading its width, unguarded.
-		Make("MainMenuQuestRewardSprite", null, typeof(UISprite));
-		Make("GameManager", null, GameType("GameManager"));
 		foreach (GameObject follower in followers)
 		{
 			follower.AddComponent<FollowPlayerX2>();
