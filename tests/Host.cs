@@ -12,17 +12,25 @@ public static class Host
 {
 	static List<(FieldInfo field, object value)> statics;
 
-	// Boots GameplayRoom and steps the frames that run every Start and the first Update.
-	public static void Boot(bool widgets = true)
+	// Boots GameplayRoom (on a given save folder: the next launch of the program) and steps the frames that run every
+	// Start and the first Update.
+	public static void Boot(string saveFolder = null)
 	{
 		Fresh();
-		Engine.RegisterScene("GameplayRoom", Scenes.BuildGameplayRoom);
-		if (widgets)
+		if (saveFolder != null)
 		{
-			BuildWidgets();
+			Application.persistentDataPath = saveFolder;
 		}
-		Scenes.BuildGameplayRoom();
+		Engine.RegisterScene("GameplayRoom", Room);
+		Room();
 		Frames(3);
+	}
+
+	// The room as a scene load builds it: the widget tree first, then the start's builder.
+	public static void Room()
+	{
+		BuildWidgets();
+		Scenes.BuildGameplayRoom();
 	}
 
 	// A fresh engine and save folder, and the game's static fields as they were before any test ran.
@@ -33,6 +41,22 @@ public static class Host
 		Engine.ResourcesPath = FindResources();
 		Application.persistentDataPath = Directory.CreateTempSubdirectory("game-test").FullName;
 		RestoreStatics();
+	}
+
+	// A returning player (tutorials done) boots and taps the logo: the main menu's buttons show.
+	public static void Menu()
+	{
+		Boot();
+		GV._tutoDone = GV._tutoGotLola = GV._tutoGotLolaB = true;
+		Input.SimulateMouseDown(0);
+		Frames(1);
+	}
+
+	// That player clicks the menu's start button: a run starts.
+	public static void StartRun()
+	{
+		Menu();
+		Click(UIData.startButton);
 	}
 
 	public static void Frames(int n)

@@ -2,7 +2,8 @@
 // UnityPurchasing.Initialize answers OnInitialized at once with a controller holding the products the builder registered;
 // InitiatePurchase always answers OnPurchaseFailed; Apple restore answers at once with nothing restored. Only a test's own
 // call, UnityPurchasing.CompletePurchaseForTest, delivers a purchase to the listener's ProcessPurchase.
-// It keeps no state a test sets (the listener and controller are the game's), so there is nothing to clear on reset.
+// The store (the game's listener and its products) is dropped on Engine.Resetting, so a test reaches only the listener
+// that its own boot initialised.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -166,6 +167,11 @@ namespace UnityEngine.Purchasing
 	public static class UnityPurchasing
 	{
 		static Store store;
+
+		static UnityPurchasing()
+		{
+			Engine.Resetting += () => store = null;
+		}
 
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{

@@ -1,0 +1,103 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class MenuTests
+{
+	[Fact]
+	public void StartButtonFadesTheMenuOutAndTheRunStarts()
+	{
+		Host.Menu();
+		ChunkChooser.singleton._isInChallenge = true;
+		Host.Click(UIData.startButton);
+		float x = DP._player.transform.position.x;
+		Host.Seconds(1f);
+		Assert.Equal(0f, UIData.mainPanel.alpha);
+		Assert.Equal(1f, UIData.inGamePanel.alpha);
+		Assert.Equal("Run", DP._currentState);
+		Assert.True(DP._player.transform.position.x > x + 3f);
+		// The second handler starts a normal run, not the daily challenge left on before.
+		Assert.False(ChunkChooser.singleton._isInChallenge);
+		Assert.Equal(1f, UIData.metersLabel.alpha);
+	}
+
+	[Fact]
+	public void OptionsOpenFromTheMenuAndTheirArrowsCycleTheLanguages()
+	{
+		Host.Menu();
+		Host.Click(UIData.optionButton);
+		Host.Seconds(0.3f);
+		Assert.Equal(1f, UIData.optionPanel.alpha);
+		Assert.Equal(0f, UIData.mainPanel.alpha);
+		Assert.Equal("English", UIData.languageLabel.text);
+		string[] shown = Enumerable.Range(0, 4).Select(_ =>
+		{
+			Host.Click(UIData.nextLangButton);
+			return UIData.languageLabel.text;
+		}).ToArray();
+		Assert.Equal(new[] { "Español", "Français", "Deutsch", "English" }, shown);
+		Host.Click(UIData.previousLangButton);
+		Assert.Equal("Deutsch", UIData.languageLabel.text);
+		Assert.Equal("einloggen", UIData.facebookLabel.text);
+		Host.Click(UIData.optionBackButton);
+		Host.Seconds(0.3f);
+		Assert.Equal(0f, UIData.optionPanel.alpha);
+		Assert.Equal(1f, UIData.mainPanel.alpha);
+	}
+
+	[Fact]
+	public void PauseStopsTimeWhileItsPanelFadesInAndResumeGoesOn()
+	{
+		Host.StartRun();
+		Host.Seconds(1f);
+		Host.Click(UIData.inGamePauseButton);
+		Vector3 at = DP._player.transform.position;
+		Host.Seconds(0.3f);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(1f, UIData.pausePanel.alpha);
+		Assert.Equal(at, DP._player.transform.position);
+		Assert.Equal((int)DVR._distance + " m", UIData.pauseMetersLabel.text);
+		Host.Click(UIData.pauseStartButton);
+		Host.Seconds(0.3f);
+		Assert.Equal(0f, UIData.pausePanel.alpha);
+		Assert.Equal(GV._timeScale, Time.timeScale);
+		Assert.True(DP._player.transform.position.x > at.x);
+	}
+
+	[Fact]
+	public void AtTheEndOfARunThePinsSlideInWithTimeStoppedAndMarkWhereItEnded()
+	{
+		Host.StartRun();
+		Host.Seconds(1f);
+		DP._playerController.ConfigureState(Death.Instance);
+		Host.Seconds(1.5f);
+		Assert.Equal(1f, UIData.endRunOneMorelifePanel.alpha);
+		Host.Click(UIData.closePopUpEndRUnOneMoreFailButton);
+		Assert.Equal(0f, Time.timeScale);
+		Host.Seconds(1.5f);
+		Assert.Equal(1f, UIData.endGamePanel.alpha);
+		// The run ended on the first island of world 1: the pins of that world are in place and
+		// the first is marked red.
+		Assert.Equal(new[] { -350f, -125f, 125f, 350f }, MenuEndGame._worldPins.Skip(4).Select(p => p.transform.localPosition.x));
+		UISprite mark = MenuEndGame._worldPins[4].GetComponentsInChildren<UISprite>()[1];
+		Assert.Equal(1f, mark.alpha);
+		Assert.Equal((Color)new Color32(234, 47, 22, 255), mark.color);
+	}
+
+	[Fact]
+	public void ANewAchievementBannerKillsTheSlideOutOfThePreviousOne()
+	{
+		Host.Boot();
+		var achievements = GameManager.singleton._currentChar._achievements;
+		MenuInGame.AchvCompleted(achievements[0]);
+		Host.Seconds(1.5f);
+		Assert.Equal(0f, UIData.objPanel.transform.localPosition.x);
+		MenuInGame.AchvCompleted(achievements[1]);
+		Host.Seconds(1f);
+		Assert.Equal(0f, UIData.objPanel.transform.localPosition.x);
+		Assert.Equal(achievements[1].GetAchvName(), UIData.achvCompletedLabel.text);
+		// The second banner goes out 2 s after it came, and waits off screen on the right.
+		Host.Seconds(1.5f);
+		Assert.Equal(1800f, UIData.objPanel.transform.localPosition.x);
+	}
+}

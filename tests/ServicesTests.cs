@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using Facebook.Unity;
+using UnityEngine;
+using UnityEngine.Analytics;
+using UnityEngine.Purchasing;
+using Xunit;
+
+public class ServicesTests
+{
+	static SaveData1 Saved()
+	{
+		using FileStream s = File.OpenRead(Path.Combine(Application.persistentDataPath, "ARASave.dat"));
+		BinaryFormatter f = new BinaryFormatter();
+		f.Deserialize(s);
+		return (SaveData1)f.Deserialize(s);
+	}
+
+	[Fact]
+	public void ShopPurchasesFailUnlessTheStorePays()
+	{
+		Host.Menu();
+		Host.Click(UIData.shopButton);
+		int unlocked = MCS._charactersData.Count(c => c._unlocked);
+		foreach (ShopMenu.ItemsShop item in ShopMenu._items)
+		{
+			Host.Click(Host.Widget<UIButton>(item._order + " " + item._itemName));
+		}
+		Host.Seconds(1);
+		Assert.Equal((0, 0, unlocked, "0"), (GV._coins, GV._gems, MCS._charactersData.Count(c => c._unlocked), UIData.anchorMoneyPanelCoinCoinLabel.text));
+
+		UnityPurchasing.CompletePurchaseForTest("SMALLMONEY");
+		Host.Seconds(1);
+		Assert.Equal((1000, "1000", 1000), (GV._coins, UIData.anchorMoneyPanelCoinCoinLabel.text, Saved()._coins));
+	}
+
+	[Fact]
+	public void FacebookLogInIsCancelledUnlessTheTestLogsIn()
+	{
+		Host.Menu();
+		Host.Click(UIData.challengeFriendsFacebookButton);
+		Host.Click(UIData.doLoginButton);
+		Assert.Equal((1f, 0, false), (UIData.facebookLoginPanel.alpha, PlayerPrefs.GetInt("isLoggedIntoFacebook"), FBMScript.Instance.IsLoggedIn));
+
+		FB.LogInForTest("me");
+		FB.SetGraphResultForTest("/me?fields=first_name", "{\"first_name\":\"Ann\"}");
+		FB.SetGraphResultForTest("/me/picture?type=square&height=128&width=128", "{}", new Texture2D(128, 128));
+		FB.SetGraphResultForTest("/app/scores?fields=score", "{\"data\":[{\"score\":900,\"user\":{\"id\":\"f1\",\"name\":\"Bob\"}},{\"score\":500,\"user\":{\"id\":\"me\",\"name\":\"Ann\"}}]}");
+		foreach (string id in new[] { "f1", "me" })
+		{
+			FB.SetGraphResultForTest(id + "/picture?type=square&height=128&width=128", "{}", new Texture2D(128, 128));
+		}
+		Host.Click(UIData.doLoginButton);
+		Host.Seconds(2);
+		Assert.Equal((0f, 1, "Log out , Ann", 500), (UIData.facebookLoginPanel.alpha, PlayerPrefs.GetInt("isLoggedIntoFacebook"), UIData.facebookLabel.text, GV._highScoreDistance));
+		Assert.Equal(new[] { "Bob", "Ann" }, FBMScript.Instance.NamesDebugList);
+		Assert.Equal(new[] { "900", "500" }, FBMScript.Instance.ScoresDebugList);
+		Assert.Equal(2, FBMScript.Instance.FriendsPic.Count);
+	}
+
+	[Fact]
+	public void ARewardedAdInThePauseMenuGivesAHeartAndNoAdGivesNothing()
+	{
+		foreach (bool ad in new[] { true, false })
+		{
+			Host.Menu();
+			Host.Click(UIData.startButton);
+			Host.Seconds(1);
+			Host.Click(UIData.inGamePauseButton);
+			if (ad)
+			{
+				AdinCube.Rewarded.ReadyForTest();
+			}
+			Host.Click(UIData.pauseExtralifeButton);
+			Host.Click(UIData.pauseStartButton);
+			Host.Seconds(3);
+			Assert.Equal((ad ? 1 : 0, ad ? 1 : 0, !ad), (GV._extraLife, DP._followers.Count(f => f.gameObject.activeSelf), UIData.pauseExtralifeButton.gameObject.activeSelf));
+		}
+	}
+
+	[Fact]
+	public void StartingARunSendsItsModeToAnalytics()
+	{
+		Host.Menu();
+		Host.Click(UIData.startButton);
+		KeyValuePair<string, IDictionary<string, object>> sent = Assert.Single(Analytics.SentEvents, e => e.Key == "Which mode started");
+		Assert.Equal("Normal mode", sent.Value["Mode"]);
+	}
+}
