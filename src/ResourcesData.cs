@@ -67,7 +67,7 @@ public static class ResourcesData
 		_barTextures = EnvPaths("Textures/Bar/bar_");
 
 		_chunkTexts = new string[] { "Chunks/chunk_flat_1a", "Chunks/chunk_flat_1b", "Chunks/chunk_flat_2a", "Chunks/chunk_flat_2b", "Chunks/chunk_flat_3a", "Chunks/chunk_flat_3b", "Chunks/chunk_flat_4a", "Chunks/chunk_flat_4b" };
-		_bumpersTexts = new string[] { "Chunks/Bumpers/bumper_a" };
+		_bumpersTexts = new string[] { "Chunks/Bumpers/bumper_a", "Chunks/Bumpers/bumper_b" };
 		_landingTexts = new string[] { "Chunks/Landings/landing_a" };
 		_menuRunTexts = new string[] { "Chunks/MenuRun/menurun_a" };
 		_tutos = new string[] { "Chunks/Tutos/tuto_0a", "Chunks/Tutos/tuto_0b", "Chunks/Tutos/tuto_0c" };
