@@ -305,7 +305,7 @@ public class BonusFunctions : MonoBehaviour
 		if(CanBuy("EnemiesGiveGems"))
 		{
 			// Buttons condition
-			chooseButton(UIButton.current, BoostType.ENEMIESGIVESGEM, "EnemiesGivesGems");
+			chooseButton(UIButton.current, BoostType.ENEMIESGIVESGEM, "EnemiesGiveGems");
 			LevelManager.singleton._boostType.Add(BoostType.ENEMIESGIVESGEM);
 		}
 	}

@@ -21,7 +21,7 @@ public class Gilbert: Character
 
 		// Counted after the last Add, giving 11.
 		_nbObjTotal = _achievements.Count;
-		_charID = "Gilbert";
+		_charID = "Geezer";
 
 		for (int i = 0; i < _nbObj; i++)
 		{

@@ -1198,7 +1198,7 @@ public class MainMenu : MonoBehaviour
                 case "Angelo":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_01");
                     break;
-                case "Angelo Cowboy":
+                case "Cowboy Angelo":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_02");
                     break;
                 case "Dark Angelo":
@@ -1210,61 +1210,61 @@ public class MainMenu : MonoBehaviour
                 case "Firefighter Lola":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_05");
                     break;
-                case "Lola Magica":
+                case "Magica Lola":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_06");
                     break;
                 case "Sherwood":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_07");
                     break;
-                case "Sherwood Bard":
+                case "Bard Sherwood":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_08");
                     break;
-                case "Sherwood Pirate":
+                case "Pirate Sherwood":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_09");
                     break;
                 case "Tracy":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_10");
                     break;
-                case "Tracy Evil":
+                case "Evil Queen Tracy":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_11");
                     break;
-                case "Tracy Mafia":
+                case "Mafia Tracy":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_12");
                     break;
                 case "Manetti":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_13");
                     break;
-                case "Manetti des cavernes":
+                case "Caveman Manetti":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_14");
                     break;
-                case "Alvina":
+                case "Elena":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_15");
                     break;
-                case "Alvina 70s":
+                case "70s Elena":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_16");
                     break;
-                case "Alvina Mime":
+                case "Mime Elena":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_17");
                     break;
                 case "Brandy":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_18");
                     break;
-                case "Brandy Idol":
+                case "Idol Brandy":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_19");
                     break;
-                case "Butterfinger":
+                case "Butterfingers":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_20");
                     break;
-                case "Butterfinger Hotdog":
+                case "Hotdog Butterfingers":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_21");
                     break;
                 case "Candy":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_22");
                     break;
-                case "Candy Charlie":
+                case "Where's Candy":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_23");
                     break;
-                case "Coach":
+                case "Coach Czonka":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_24");
                     break;
                 case "Soldier 67":
@@ -1273,61 +1273,61 @@ public class MainMenu : MonoBehaviour
                 case "Dad":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_26");
                     break;
-                case "Dad Astronnaute":
+                case "Astronaut Dad":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_27");
                     break;
                 case "Gigi":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_28");
                     break;
-                case "Gigi Princess":
+                case "Fairy Gigi":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_29");
                     break;
-                case "Gilbert":
+                case "Geezer":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_30");
                     break;
-                case "Gilbert Napoleon":
+                case "Napoleon Geezer":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_31");
                     break;
                 case "Grandma":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_32");
                     break;
-                case "Grandma Samurai":
+                case "Samurai Grandma":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_33");
                     break;
                 case "Miss Perla":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_34");
                     break;
-                case "Miss Perla Arlequin":
+                case "Harlequin Miss Perla":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_35");
                     break;
                 case "Mom":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_36");
                     break;
-                case "Mom Knight":
+                case "Knight Mom":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_37");
                     break;
                 case "Monica":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_38");
                     break;
-                case "Monica Egypt":
+                case "Egyptian Monica":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_39");
                     break;
                 case "Peter":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_40");
                     break;
-                case "Peter Beach":
+                case "Beach Peter":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_41");
                     break;
-                case "Eddie":
+                case "Eddy":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_42");
                     break;
-                case "Eddie Rock":
+                case "Rock band Eddy":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_43");
                     break;
-                case "Michael":
+                case "Alex":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_44");
                     break;
-                case "Michael Rock":
+                case "Rock band Alex":
                     GPGScript.UnlockAchievement("GPGS_ACHIEVEMENT_ID_45");
                     break;
 
