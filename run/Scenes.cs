@@ -87,7 +87,19 @@ public static class Scenes
 		{
 			Make(name, null, GameType(name));
 		}
-		CharacterShopMenu shop = Make("CharacterShopMenu", null, typeof(CharacterShopMenu)).GetComponent<CharacterShopMenu>();
+		// EndGameDaily's scene references: the chest's animators and burst in the end-of-daily panel, when the widget
+		// tree is there.
+		GameObject chest = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest");
+		if (chest != null)
+		{
+			EndGameDaily daily = GameObject.Find("EndGameDaily").GetComponent<EndGameDaily>();
+			daily.chest = chest.GetComponent<Animator>();
+			daily.chestInte = chest.transform.Find("chestOpen/chestInte").GetComponent<Animator>();
+			daily.chestShaft = chest.transform.Find("chestOpen/chestShaft").GetComponent<Animator>();
+			daily.particles = chest.transform.Find("ChestOpenFX").GetComponent<ParticleSystem>();
+		}
+		// The shop sits on the character panel widget, where SaveManager and the menu's arrows get it.
+		CharacterShopMenu shop = (GameObject.Find("CharacterPanel") ?? Make("CharacterShopMenu", null)).AddComponent<CharacterShopMenu>();
 		shop._charCointainerSlot = (GameObject)Resources.Load("Scene/CharContainerSlot", typeof(GameObject));
 		shop._trigger = (GameObject)Resources.Load("Scene/CharTrigger", typeof(GameObject));
 

@@ -90,7 +90,7 @@ public class EndGameDaily : MonoBehaviour {
 
     public static void Open()
     {
-        GameObject.Find("UI Root/CharacterPanel/CameraCharacterShop").gameObject.SetActive(true);
+        MCS._cameraRenderPersos.SetActive(true);
         // Resetting the timer and both flags below lets the effects replay on each Open.
         _timer = 0;
         UIData.eGPCoffreSprite.gameObject.SetActive(true);

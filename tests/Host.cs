@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 
 public static class Host
@@ -57,6 +58,15 @@ public static class Host
 	{
 		Menu();
 		Click(UIData.startButton);
+	}
+
+	// The save file as the game last wrote it: the version, then the data.
+	public static SaveData1 Saved()
+	{
+		using FileStream s = File.OpenRead(Path.Combine(Application.persistentDataPath, "ARASave.dat"));
+		BinaryFormatter f = new BinaryFormatter();
+		f.Deserialize(s);
+		return (SaveData1)f.Deserialize(s);
 	}
 
 	public static void Frames(int n)

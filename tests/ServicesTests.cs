@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Runtime.Serialization.Formatters.Binary;
 using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.Analytics;
@@ -10,14 +8,6 @@ using Xunit;
 
 public class ServicesTests
 {
-	static SaveData1 Saved()
-	{
-		using FileStream s = File.OpenRead(Path.Combine(Application.persistentDataPath, "ARASave.dat"));
-		BinaryFormatter f = new BinaryFormatter();
-		f.Deserialize(s);
-		return (SaveData1)f.Deserialize(s);
-	}
-
 	[Fact]
 	public void ShopPurchasesFailUnlessTheStorePays()
 	{
@@ -33,7 +23,7 @@ public class ServicesTests
 
 		UnityPurchasing.CompletePurchaseForTest("SMALLMONEY");
 		Host.Seconds(1);
-		Assert.Equal((1000, "1000", 1000), (GV._coins, UIData.anchorMoneyPanelCoinCoinLabel.text, Saved()._coins));
+		Assert.Equal((1000, "1000", 1000), (GV._coins, UIData.anchorMoneyPanelCoinCoinLabel.text, Host.Saved()._coins));
 	}
 
 	[Fact]
