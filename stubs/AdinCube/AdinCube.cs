@@ -47,15 +47,6 @@ public static class AdinCube
 			Deliver();
 		}
 
-		// Test only: the user taps the banner on screen.
-		public static void ClickForTest()
-		{
-			if (shown)
-			{
-				AdinCubeBannerEventManager.RaiseClicked();
-			}
-		}
-
 		public static void Load(Size size, Position position)
 		{
 			requested = true;
@@ -172,21 +163,17 @@ public static class AdinCube
 public static class AdinCubeBannerEventManager
 {
 	public static event Action OnAdLoaded;
-	public static event Action OnAdClicked;
+	// No banner is ever tapped here, so its click handlers are not kept.
+	public static event Action OnAdClicked { add { } remove { } }
 
 	static AdinCubeBannerEventManager()
 	{
-		Engine.Resetting += () => OnAdLoaded = OnAdClicked = null;
+		Engine.Resetting += () => OnAdLoaded = null;
 	}
 
 	internal static void RaiseLoaded()
 	{
 		OnAdLoaded?.Invoke();
-	}
-
-	internal static void RaiseClicked()
-	{
-		OnAdClicked?.Invoke();
 	}
 }
 

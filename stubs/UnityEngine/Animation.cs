@@ -62,11 +62,9 @@ namespace UnityEngine
 			if (name == "enterBumper" && value && !old)
 				Play("bump");
 		}
-		public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
 		public void SetFloat(string name, float value) => floats[name] = value;
 		public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0f;
 		public void SetTrigger(string name) => triggers.Add(name);
-		public void ResetTrigger(string name) => triggers.Remove(name);
 
 		internal override void Tick(float dt, float unscaledDt)
 		{

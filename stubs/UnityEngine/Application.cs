@@ -56,12 +56,8 @@ namespace UnityEngine
 		public static bool HasKey(string key) => Prefs.ContainsKey(key);
 		public static int GetInt(string key, int defaultValue = 0) => Prefs.TryGetValue(key, out object v) && v is int i ? i : defaultValue;
 		public static float GetFloat(string key, float defaultValue = 0f) => Prefs.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-		public static string GetString(string key, string defaultValue = "") => Prefs.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
 		public static void SetInt(string key, int value) => Prefs[key] = value;
 		public static void SetFloat(string key, float value) => Prefs[key] = value;
-		public static void SetString(string key, string value) => Prefs[key] = value ?? "";
-		public static void DeleteKey(string key) => Prefs.Remove(key);
-		public static void DeleteAll() => Prefs.Clear();
 
 		public static void Save()
 		{

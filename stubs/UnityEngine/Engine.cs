@@ -101,15 +101,6 @@ namespace UnityEngine
 			Input.EndFrame();
 		}
 
-		// Sends a message (e.g. "OnApplicationFocus", false) to every live MonoBehaviour, as Unity does for application events.
-		public static void Broadcast(string message, params object[] args)
-		{
-			Type[] types = Array.ConvertAll(args, a => a.GetType());
-			foreach (MonoBehaviour m in behaviours.ToArray())
-				if (!m.destroyed && m.awoken && m.gameObject.activeInHierarchy)
-					Call(m, Messages.Find(m.GetType(), message, types), args);
-		}
-
 		static void RunStarts()
 		{
 			bool again = true;
@@ -293,17 +284,8 @@ namespace UnityEngine
 				DestroyNow(t.gameObject);
 			else if (o is Component c)
 			{
-				if (c is MonoBehaviour m && m.live)
-				{
-					m.live = false;
-					Call(m, m.msgs.OnDisable);
-				}
-				if (c is MonoBehaviour m2)
-				{
-					m2.StopAllCoroutines();
-					if (m2.awoken)
-						Call(m2, m2.msgs.OnDestroy);
-				}
+				if (c is MonoBehaviour m)
+					Teardown(m);
 				c.destroyed = true;
 				c.gameObject?.comps.Remove(c);
 			}
@@ -315,18 +297,20 @@ namespace UnityEngine
 		{
 			foreach (Component c in g.comps.ToArray())
 				if (c is MonoBehaviour m)
-				{
-					if (m.live)
-					{
-						m.live = false;
-						Call(m, m.msgs.OnDisable);
-					}
-					m.StopAllCoroutines();
-					if (m.awoken && !m.destroyed)
-						Call(m, m.msgs.OnDestroy);
-				}
+					Teardown(m);
 			foreach (Transform t in g.transform.children.ToArray())
 				Disable(t.gameObject);
+		}
+
+		// A script going away: OnDisable if it was live, and its coroutines stopped.
+		static void Teardown(MonoBehaviour m)
+		{
+			if (m.live)
+			{
+				m.live = false;
+				Call(m, m.msgs.OnDisable);
+			}
+			m.StopAllCoroutines();
 		}
 
 		static void MarkDestroyed(GameObject g)
@@ -369,7 +353,7 @@ namespace UnityEngine
 	// The message methods of one MonoBehaviour type, found over its whole class hierarchy, non-public ones too.
 	internal sealed class Messages
 	{
-		public MethodInfo Awake, Start, Update, FixedUpdate, LateUpdate, OnEnable, OnDisable, OnDestroy, OnTriggerEnter, OnTriggerExit, OnCollisionEnter;
+		public MethodInfo Awake, Start, Update, FixedUpdate, LateUpdate, OnEnable, OnDisable, OnTriggerEnter, OnTriggerExit, OnCollisionEnter;
 		static readonly Dictionary<Type, Messages> cache = new Dictionary<Type, Messages>();
 
 		public static Messages Of(Type t)
@@ -381,7 +365,7 @@ namespace UnityEngine
 			{
 				Awake = Find(t, "Awake", none), Start = Find(t, "Start", none), Update = Find(t, "Update", none),
 				FixedUpdate = Find(t, "FixedUpdate", none), LateUpdate = Find(t, "LateUpdate", none),
-				OnEnable = Find(t, "OnEnable", none), OnDisable = Find(t, "OnDisable", none), OnDestroy = Find(t, "OnDestroy", none),
+				OnEnable = Find(t, "OnEnable", none), OnDisable = Find(t, "OnDisable", none),
 				OnTriggerEnter = Find(t, "OnTriggerEnter", col), OnTriggerExit = Find(t, "OnTriggerExit", col),
 				OnCollisionEnter = Find(t, "OnCollisionEnter", new[] { typeof(Collision) })
 			};
@@ -405,26 +389,22 @@ namespace UnityEngine
 	public static class Time
 	{
 		static float scale = 1f;
-		internal static double clock, unscaledClock;
+		internal static double clock;
 		public static float timeScale { get { return scale; } set { scale = value < 0f ? 0f : value; } }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static float unscaledDeltaTime => Engine.FrameTime;
 		public static float deltaTime => Engine.inFixed ? fixedDeltaTime : Engine.FrameTime * scale;
-		public static float time => (float)clock;
-		public static float unscaledTime => (float)unscaledClock;
-		public static int frameCount => Engine.frame;
 
 		internal static void BeginFrame()
 		{
 			clock += Engine.FrameTime * scale;
-			unscaledClock += Engine.FrameTime;
 		}
 
 		internal static void Reset()
 		{
 			scale = 1f;
 			fixedDeltaTime = 0.02f;
-			clock = unscaledClock = 0;
+			clock = 0;
 		}
 	}
 }

@@ -26,7 +26,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int GetInstanceID() => id;
 
 		static bool Dead(Object o) => (object)o == null || o.destroyed;
 		public static bool operator ==(Object a, Object b) => Dead(a) || Dead(b) ? Dead(a) && Dead(b) : ReferenceEquals(a, b);

@@ -127,7 +127,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public const int IgnoreRaycastLayer = 4, DefaultRaycastLayers = ~4, AllLayers = ~0;
+		public const int DefaultRaycastLayers = ~4, AllLayers = ~0;
 		const float Eps = 1e-4f;
 		static readonly HashSet<long> ignored = new HashSet<long>();
 		static Dictionary<long, bool> contacts = new Dictionary<long, bool>();

@@ -28,7 +28,6 @@ namespace UnityEngine
 		public void SetTexture(string name, Texture value) => textures[name] = value;
 		public Texture GetTexture(string name) => textures.TryGetValue(name, out Texture t) ? t : null;
 		public void SetTextureOffset(string name, Vector2 value) => offsets[name] = value;
-		public Vector2 GetTextureOffset(string name) => offsets.TryGetValue(name, out Vector2 v) ? v : Vector2.zero;
 		internal override Object CloneAsset() => new Material(this);
 	}
 
@@ -110,7 +109,6 @@ namespace UnityEngine
 	{
 		readonly Dictionary<int, float> weights = new Dictionary<int, float>();
 		public void SetBlendShapeWeight(int index, float value) => weights[index] = value;
-		public float GetBlendShapeWeight(int index) => weights.TryGetValue(index, out float w) ? w : 0f;
 	}
 
 	public class SpriteRenderer : Renderer
@@ -132,7 +130,6 @@ namespace UnityEngine
 	{
 		float? _aspect;
 		public float orthographicSize = 5f;
-		public bool orthographic;
 		public float aspect { get { return _aspect ?? Screen.width / (float)Screen.height; } set { _aspect = value; } }
 
 		// The enabled camera on an active object tagged "MainCamera" (or, failing that, named "Main Camera").
@@ -157,14 +154,9 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; private set; } = 720;
-		public static int height { get; private set; } = 1280;
+		public static int width { get; } = 720;
+		public static int height { get; } = 1280;
 		public static int sleepTimeout { get; set; }
-		public static void SetResolution(int w, int h, bool fullscreen)
-		{
-			width = w;
-			height = h;
-		}
 	}
 
 	public static class QualitySettings

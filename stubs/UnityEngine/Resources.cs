@@ -13,7 +13,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text { get; }
-		public byte[] bytes => Encoding.UTF8.GetBytes(text);
 		public TextAsset(string text) { this.text = text; }
 		public override string ToString() => text;
 	}

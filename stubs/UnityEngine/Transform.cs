@@ -15,7 +15,6 @@ namespace UnityEngine
 		internal Transform() { }
 
 		public Vector3 localPosition { get { return lpos; } set { lpos = value; } }
-		public Quaternion localRotation { get { return lrot; } set { lrot = value; } }
 		public Vector3 localScale { get { return lscale; } set { lscale = value; } }
 		public Vector3 position
 		{
