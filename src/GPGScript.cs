@@ -19,51 +19,35 @@ public static class GPGScript
 
 	public static void UnlockAchievement(string id)
 	{
-		if (Social.localUser.authenticated)
+		WhenSignedIn(() => Social.ReportProgress(id, 100, (bool result) =>
 		{
-			Social.ReportProgress(id, 100, (bool result) =>
+			if (!result)
 			{
-				if (!result)
-				{
-					Debug.Log("Failed to report achievement");
-				}
-			});
-		}
-		else
-		{
-			SignIn();
-		}
+				Debug.Log("Failed to report achievement");
+			}
+		}));
 	}
 
 	public static void AddScoreToLeaderBoard(string leaderboardId, int score)
 	{
-		if (Social.localUser.authenticated)
-		{
-			Social.ReportScore(score, leaderboardId, (bool success) => { });
-		}
-		else
-		{
-			SignIn();
-		}
+		WhenSignedIn(() => Social.ReportScore(score, leaderboardId, (bool success) => { }));
 	}
 
 	public static void ShowLeaderboardUI()
 	{
-		if (Social.localUser.authenticated)
-		{
-			Social.ShowLeaderboardUI();
-		}
-		else
-		{
-			SignIn();
-		}
+		WhenSignedIn(Social.ShowLeaderboardUI);
 	}
 
 	public static void ShowAchievementsUI()
 	{
+		WhenSignedIn(Social.ShowAchievementsUI);
+	}
+
+	private static void WhenSignedIn(System.Action call)
+	{
 		if (Social.localUser.authenticated)
 		{
-			Social.ShowAchievementsUI();
+			call();
 		}
 		else
 		{
