@@ -77,8 +77,11 @@ public static class Scenes
 		Make("ChunkParser", null, typeof(ChunkParser));
 		Make("LevelManager", null, typeof(LevelManager));
 		// GameManager.Awake runs UIData.Init, which the menus' Awakes read, so it wakes before them. The one widget it
-		// needs itself: UIData.Init ends by reading this sprite's width, unguarded.
-		Make("MainMenuQuestRewardSprite", null, typeof(UISprite));
+		// needs itself, unless the widget tree is there: UIData.Init ends by reading this sprite's width, unguarded.
+		if (GameObject.Find("MainMenuQuestRewardSprite") == null)
+		{
+			Make("MainMenuQuestRewardSprite", null, typeof(UISprite));
+		}
 		Make("GameManager", null, GameType("GameManager"));
 		// By name: some of these classes (GameManager, MenuInGame) are internal to the game's assembly.
 		foreach (string name in new[] { "SaveManager", "BonusFunctions", "MenuManager", "MainMenu", "MenuInGame", "MenuEndGame", "PauseMenu",
