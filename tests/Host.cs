@@ -38,7 +38,6 @@ public static class Host
 	public static void Fresh()
 	{
 		Engine.Reset();
-		Time.timeScale = 1f;
 		Engine.ResourcesPath = FindResources();
 		Application.persistentDataPath = Directory.CreateTempSubdirectory("game-test").FullName;
 		RestoreStatics();
@@ -80,11 +79,6 @@ public static class Host
 	public static void Seconds(float s)
 	{
 		Engine.Run(s);
-	}
-
-	public static GameObject Find(string path)
-	{
-		return GameObject.Find(path);
 	}
 
 	public static T Widget<T>(string path) where T : Component
@@ -159,19 +153,26 @@ public static class Host
 		return g;
 	}
 
+	// Component types of the stand-ins and the game by name, looked up once.
+	static Dictionary<string, Type> componentTypes;
+
 	static Type FindType(string name)
 	{
-		foreach (Assembly a in new[] { typeof(GameObject).Assembly, typeof(GV).Assembly })
+		if (componentTypes == null)
 		{
-			foreach (Type t in a.GetTypes())
+			componentTypes = new Dictionary<string, Type>();
+			foreach (Assembly a in new[] { typeof(GameObject).Assembly, typeof(GV).Assembly })
 			{
-				if (t.Name == name && typeof(Component).IsAssignableFrom(t))
+				foreach (Type t in a.GetTypes())
 				{
-					return t;
+					if (typeof(Component).IsAssignableFrom(t))
+					{
+						componentTypes.TryAdd(t.Name, t);
+					}
 				}
 			}
 		}
-		throw new ArgumentException("no component type " + name);
+		return componentTypes.TryGetValue(name, out Type type) ? type : throw new ArgumentException("no component type " + name);
 	}
 
 	// The game keeps its state in static fields. The first call records them as the type initializers left them;
