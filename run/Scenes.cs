@@ -1,8 +1,11 @@
-// The two scenes, which are not written, built by the host: the objects that held the game's own components, named as
-// the code finds them (GameObject.Find, Transform.Find under the pool, or a static singleton), woken in the order the
-// code needs. No NGUI widget is made but the one GameManager.Awake reads: the widget tree is the scenes' content, so
-// code that reads a widget throws a NullReferenceException there, as Unity would. The tests call the same builders.
+// The two scenes, which are not written, built by the host: the widget tree (widgets.txt) and the objects that held the
+// game's own components, named as the code finds them (GameObject.Find, Transform.Find under the pool, or a static
+// singleton), woken in the order the code needs. The tests call the same builders.
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityStandardAssets.ImageEffects;
@@ -20,6 +23,7 @@ public static class Scenes
 	// GameManager after every Awake it relies on (pool, chunk parser, level manager, player, camera), the menus after it.
 	public static void BuildGameplayRoom()
 	{
+		BuildWidgets();
 		GameObject cam = Make("Main Camera", null, typeof(Camera), typeof(Blur), typeof(CameraController));
 		cam.tag = "MainCamera";
 		cam.transform.position = new Vector3(0f, 1f, -6.5f);
@@ -76,12 +80,7 @@ public static class Scenes
 		pool.AddComponent<DynamicObjectPool>();
 		Make("ChunkParser", null, typeof(ChunkParser));
 		Make("LevelManager", null, typeof(LevelManager));
-		// GameManager.Awake runs UIData.Init, which the menus' Awakes read, so it wakes before them. The one widget it
-		// needs itself, unless the widget tree is there: UIData.Init ends by reading this sprite's width, unguarded.
-		if (GameObject.Find("MainMenuQuestRewardSprite") == null)
-		{
-			Make("MainMenuQuestRewardSprite", null, typeof(UISprite));
-		}
+		// GameManager.Awake runs UIData.Init, which the menus' Awakes read, so it wakes before them.
 		Make("GameManager", null, GameType("GameManager"));
 		// By name: some of these classes (GameManager, MenuInGame) are internal to the game's assembly.
 		foreach (string name in new[] { "SaveManager", "BonusFunctions", "MenuManager", "MainMenu", "MenuInGame", "MenuEndGame", "PauseMenu",
@@ -90,19 +89,15 @@ public static class Scenes
 		{
 			Make(name, null, GameType(name));
 		}
-		// EndGameDaily's scene references: the chest's animators and burst in the end-of-daily panel, when the widget
-		// tree is there.
+		// EndGameDaily's scene references: the chest's animators and burst in the end-of-daily panel.
 		GameObject chest = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest");
-		if (chest != null)
-		{
-			EndGameDaily daily = GameObject.Find("EndGameDaily").GetComponent<EndGameDaily>();
-			daily.chest = chest.GetComponent<Animator>();
-			daily.chestInte = chest.transform.Find("chestOpen/chestInte").GetComponent<Animator>();
-			daily.chestShaft = chest.transform.Find("chestOpen/chestShaft").GetComponent<Animator>();
-			daily.particles = chest.transform.Find("ChestOpenFX").GetComponent<ParticleSystem>();
-		}
+		EndGameDaily daily = GameObject.Find("EndGameDaily").GetComponent<EndGameDaily>();
+		daily.chest = chest.GetComponent<Animator>();
+		daily.chestInte = chest.transform.Find("chestOpen/chestInte").GetComponent<Animator>();
+		daily.chestShaft = chest.transform.Find("chestOpen/chestShaft").GetComponent<Animator>();
+		daily.particles = chest.transform.Find("ChestOpenFX").GetComponent<ParticleSystem>();
 		// The shop sits on the character panel widget, where SaveManager and the menu's arrows get it.
-		CharacterShopMenu shop = (GameObject.Find("CharacterPanel") ?? Make("CharacterShopMenu", null)).AddComponent<CharacterShopMenu>();
+		CharacterShopMenu shop = GameObject.Find("CharacterPanel").AddComponent<CharacterShopMenu>();
 		shop._charCointainerSlot = (GameObject)Resources.Load("Scene/CharContainerSlot", typeof(GameObject));
 		shop._trigger = (GameObject)Resources.Load("Scene/CharTrigger", typeof(GameObject));
 
@@ -110,6 +105,75 @@ public static class Scenes
 		{
 			follower.AddComponent<FollowPlayerX2>();
 		}
+	}
+
+	// The widget tree under "UI Root": a path and a component type a line (widgets.txt).
+	static void BuildWidgets()
+	{
+		GameObject root = new GameObject("UI Root");
+		Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
+		using Stream s = typeof(Scenes).Assembly.GetManifestResourceStream("widgets.txt");
+		using StreamReader r = new StreamReader(s);
+		for (string line = r.ReadLine(); line != null; line = r.ReadLine())
+		{
+			if (line.StartsWith("//") || line.Trim().Length == 0)
+			{
+				continue;
+			}
+			string[] parts = line.Split('\t');
+			GameObject g = Node(root, parts[0], made);
+			if (parts[1] != "GameObject")
+			{
+				Component c = g.AddComponent(FindType(parts[1]));
+				// A third column sets a float the scene held, e.g. alpha=0 for a panel the scene kept hidden.
+				if (parts.Length > 2)
+				{
+					string[] kv = parts[2].Split('=');
+					c.GetType().GetProperty(kv[0]).SetValue(c, float.Parse(kv[1], CultureInfo.InvariantCulture));
+				}
+			}
+			// An NGUI button takes clicks through its collider.
+			if (parts[1] == "UIButton")
+			{
+				g.AddComponent<BoxCollider>();
+			}
+		}
+	}
+
+	static GameObject Node(GameObject root, string path, Dictionary<string, GameObject> made)
+	{
+		if (made.TryGetValue(path, out GameObject g))
+		{
+			return g;
+		}
+		int slash = path.LastIndexOf('/');
+		GameObject parent = slash < 0 ? root : Node(root, path.Substring(0, slash), made);
+		g = new GameObject(path.Substring(slash + 1));
+		g.transform.parent = parent.transform;
+		made[path] = g;
+		return g;
+	}
+
+	// Component types of the stand-ins and the game by name, looked up once.
+	static Dictionary<string, Type> componentTypes;
+
+	static Type FindType(string name)
+	{
+		if (componentTypes == null)
+		{
+			componentTypes = new Dictionary<string, Type>();
+			foreach (Assembly a in new[] { typeof(GameObject).Assembly, typeof(GV).Assembly })
+			{
+				foreach (Type t in a.GetTypes())
+				{
+					if (typeof(Component).IsAssignableFrom(t))
+					{
+						componentTypes.TryAdd(t.Name, t);
+					}
+				}
+			}
+		}
+		return componentTypes.TryGetValue(name, out Type type) ? type : throw new ArgumentException("no component type " + name);
 	}
 
 	static GameObject Make(string name, Transform parent, params Type[] components)

@@ -16,7 +16,7 @@ public class EngineTests
 	{
 		Host.Fresh();
 		Engine.RegisterScene("StartScene", Scenes.BuildStartScene);
-		Engine.RegisterScene("GameplayRoom", Host.Room);
+		Engine.RegisterScene("GameplayRoom", Scenes.BuildGameplayRoom);
 		GameObject spinner = new GameObject("LoadingSpinner");
 		Transform wheel = new GameObject("Loading").transform;
 		wheel.parent = spinner.transform;

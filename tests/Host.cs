@@ -1,5 +1,5 @@
-// Plays the host for a test: a fresh engine and game state, src/Resources, a save folder of the test's own, the widget
-// tree of the scene (widgets.txt) and the GameplayRoom from the start's own builder; then frames, clicks and presses.
+// Plays the host for a test: a fresh engine and game state, src/Resources, a save folder of the test's own, the
+// GameplayRoom from the start's own builder, widget tree included; then frames, clicks and presses.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,16 +22,9 @@ public static class Host
 		{
 			Application.persistentDataPath = saveFolder;
 		}
-		Engine.RegisterScene("GameplayRoom", Room);
-		Room();
-		Frames(3);
-	}
-
-	// The room as a scene load builds it: the widget tree first, then the start's builder.
-	public static void Room()
-	{
-		BuildWidgets();
+		Engine.RegisterScene("GameplayRoom", Scenes.BuildGameplayRoom);
 		Scenes.BuildGameplayRoom();
+		Frames(3);
 	}
 
 	// A fresh engine and save folder, and the game's static fields as they were before any test ran.
@@ -105,74 +98,6 @@ public static class Host
 		Engine.Step();
 		trigger.Release();
 		Engine.Step();
-	}
-
-	static void BuildWidgets()
-	{
-		GameObject root = new GameObject("UI Root");
-		Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
-		using Stream s = typeof(Host).Assembly.GetManifestResourceStream("widgets.txt");
-		using StreamReader r = new StreamReader(s);
-		for (string line = r.ReadLine(); line != null; line = r.ReadLine())
-		{
-			if (line.StartsWith("//") || line.Trim().Length == 0)
-			{
-				continue;
-			}
-			string[] parts = line.Split('\t');
-			GameObject g = Node(root, parts[0], made);
-			if (parts[1] != "GameObject")
-			{
-				Component c = g.AddComponent(FindType(parts[1]));
-				// A third column sets a float the scene held, e.g. alpha=0 for a panel the scene kept hidden.
-				if (parts.Length > 2)
-				{
-					string[] kv = parts[2].Split('=');
-					c.GetType().GetProperty(kv[0]).SetValue(c, float.Parse(kv[1], System.Globalization.CultureInfo.InvariantCulture));
-				}
-			}
-			// An NGUI button takes clicks through its collider.
-			if (parts[1] == "UIButton")
-			{
-				g.AddComponent<BoxCollider>();
-			}
-		}
-	}
-
-	static GameObject Node(GameObject root, string path, Dictionary<string, GameObject> made)
-	{
-		if (made.TryGetValue(path, out GameObject g))
-		{
-			return g;
-		}
-		int slash = path.LastIndexOf('/');
-		GameObject parent = slash < 0 ? root : Node(root, path.Substring(0, slash), made);
-		g = new GameObject(path.Substring(slash + 1));
-		g.transform.parent = parent.transform;
-		made[path] = g;
-		return g;
-	}
-
-	// Component types of the stand-ins and the game by name, looked up once.
-	static Dictionary<string, Type> componentTypes;
-
-	static Type FindType(string name)
-	{
-		if (componentTypes == null)
-		{
-			componentTypes = new Dictionary<string, Type>();
-			foreach (Assembly a in new[] { typeof(GameObject).Assembly, typeof(GV).Assembly })
-			{
-				foreach (Type t in a.GetTypes())
-				{
-					if (typeof(Component).IsAssignableFrom(t))
-					{
-						componentTypes.TryAdd(t.Name, t);
-					}
-				}
-			}
-		}
-		return componentTypes.TryGetValue(name, out Type type) ? type : throw new ArgumentException("no component type " + name);
 	}
 
 	// The game keeps its state in static fields. The first call records them as the type initializers left them;
