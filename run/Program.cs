@@ -1,6 +1,7 @@
 // The start: plays the host's part and no more. Points the engine stand-in at src/Resources and at a save folder
 // (<system temp>/runner-save), loads StartScene, whose loader loads GameplayRoom, steps the player loop for the given
-// simulated seconds (5 by default; the engine prints its log to standard output) and exits.
+// simulated seconds (5 by default; the engine prints its log to standard output), then takes a user's commands from
+// standard input, one a line, until its end (see User.Do), and exits.
 using System;
 using System.Globalization;
 using System.IO;
@@ -32,6 +33,10 @@ public static class Program
 		});
 		SceneManager.LoadScene("StartScene");
 		Engine.Run(seconds);
+		for (string line = Console.ReadLine(); line != null; line = Console.ReadLine())
+		{
+			User.Do(line);
+		}
 		return 0;
 	}
 

@@ -12,10 +12,11 @@ using UnityStandardAssets.ImageEffects;
 
 public static class Scenes
 {
-	// StartScene: the loading label, and the loader that loads GameplayRoom on its second frame.
+	// StartScene: the loading label, the spinner, and the loader that loads GameplayRoom on its second frame.
 	public static void BuildStartScene()
 	{
 		Make("LoadingText", null, typeof(Text));
+		Make("Loading", null, typeof(RotateLoading));
 		Make("LoadSceneAtStart", null, typeof(LoadSceneAtStart));
 	}
 
@@ -23,7 +24,7 @@ public static class Scenes
 	// GameManager after every Awake it relies on (pool, chunk parser, level manager, player, camera), the menus after it.
 	public static void BuildGameplayRoom()
 	{
-		BuildWidgets();
+		List<(List<EventDelegate> list, string handler)> bindings = BuildWidgets();
 		GameObject cam = Make("Main Camera", null, typeof(Camera), typeof(Blur), typeof(CameraController));
 		cam.tag = "MainCamera";
 		cam.transform.position = new Vector3(0f, 1f, -6.5f);
@@ -42,6 +43,14 @@ public static class Scenes
 		GameObject sound = Make("SoundManager", null);
 		sound.SetActive(false);
 		SoundManager soundManager = sound.AddComponent<SoundManager>();
+		// Its clips are inspector data: a blank second of sound each.
+		foreach (FieldInfo f in typeof(SoundManager).GetFields())
+		{
+			if (f.FieldType == typeof(AudioClip))
+			{
+				f.SetValue(soundManager, AudioClip.Create(f.Name, 44100, 1, 44100, false));
+			}
+		}
 		soundManager.arrAudioSources = new AudioSource[8];
 		for (int i = 0; i < soundManager.arrAudioSources.Length; i++)
 		{
@@ -81,11 +90,11 @@ public static class Scenes
 		Make("ChunkParser", null, typeof(ChunkParser));
 		Make("LevelManager", null, typeof(LevelManager));
 		// GameManager.Awake runs UIData.Init, which the menus' Awakes read, so it wakes before them.
-		Make("GameManager", null, GameType("GameManager"));
+		Make("GameManager", null, GameType("GameManager"), GameType("Purchaser"));
 		// By name: some of these classes (GameManager, MenuInGame) are internal to the game's assembly.
 		foreach (string name in new[] { "SaveManager", "BonusFunctions", "MenuManager", "MainMenu", "MenuInGame", "MenuEndGame", "PauseMenu",
-			"BumpMenu", "ShopMenu", "OptionsMenu", "AchievementMenu", "EndRunOneMoreLifeMenu", "PromoCodeMenu", "MenuIndependent", "EndGameDaily",
-			"MenuChristmas", "MenuHalloween", "FacebookLoginPopUp", "AdvertisementManager", "Purchaser", "GameCenterScript", "GameStatus" })
+			"BumpMenu", "ShopMenu", "OptionsMenu", "AchievementMenu", "EndRunOneMoreLifeMenu", "MenuIndependent", "EndGameDaily",
+			"MenuChristmas", "MenuHalloween", "AdvertisementManager", "GameCenterScript", "GameStatus" })
 		{
 			Make(name, null, GameType(name));
 		}
@@ -105,11 +114,22 @@ public static class Scenes
 		{
 			follower.AddComponent<FollowPlayerX2>();
 		}
+
+		// The inspector's bindings, once their targets are there: "Object/Component.Method", bound by name as the code
+		// binds the others.
+		foreach ((List<EventDelegate> list, string handler) in bindings)
+		{
+			int slash = handler.LastIndexOf('/'), dot = handler.LastIndexOf('.');
+			Component target = GameObject.Find(handler.Substring(0, slash)).GetComponent(FindType(handler.Substring(slash + 1, dot - slash - 1)));
+			list.Add(new EventDelegate((MonoBehaviour)target, handler.Substring(dot + 1)));
+		}
 	}
 
-	// The widget tree under "UI Root": a path and a component type a line (widgets.txt).
-	static void BuildWidgets()
+	// The widget tree under "UI Root": a path and a component type a line (widgets.txt); returns the handler bindings
+	// it holds.
+	static List<(List<EventDelegate>, string)> BuildWidgets()
 	{
+		List<(List<EventDelegate>, string)> bindings = new List<(List<EventDelegate>, string)>();
 		GameObject root = new GameObject("UI Root");
 		Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
 		using Stream s = typeof(Scenes).Assembly.GetManifestResourceStream("widgets.txt");
@@ -125,11 +145,25 @@ public static class Scenes
 			if (parts[1] != "GameObject")
 			{
 				Component c = g.AddComponent(FindType(parts[1]));
-				// A third column sets a float the scene held, e.g. alpha=0 for a panel the scene kept hidden.
-				if (parts.Length > 2)
+				// Further columns set what the scene held on it: a value (alpha=0 for a panel kept hidden, a label's
+				// _idText), or a handler of an event list (onClick=MainMenu/MainMenu.DisableAds).
+				for (int i = 2; i < parts.Length; i++)
 				{
-					string[] kv = parts[2].Split('=');
-					c.GetType().GetProperty(kv[0]).SetValue(c, float.Parse(kv[1], CultureInfo.InvariantCulture));
+					string[] kv = parts[i].Split('=', 2);
+					FieldInfo field = c.GetType().GetField(kv[0]);
+					if (field?.GetValue(c) is List<EventDelegate> list)
+					{
+						bindings.Add((list, kv[1]));
+					}
+					else if (field != null)
+					{
+						field.SetValue(c, Convert.ChangeType(kv[1], field.FieldType, CultureInfo.InvariantCulture));
+					}
+					else
+					{
+						PropertyInfo property = c.GetType().GetProperty(kv[0]);
+						property.SetValue(c, Convert.ChangeType(kv[1], property.PropertyType, CultureInfo.InvariantCulture));
+					}
 				}
 			}
 			// An NGUI button takes clicks through its collider.
@@ -138,6 +172,7 @@ public static class Scenes
 				g.AddComponent<BoxCollider>();
 			}
 		}
+		return bindings;
 	}
 
 	static GameObject Node(GameObject root, string path, Dictionary<string, GameObject> made)

@@ -17,11 +17,9 @@ public class EngineTests
 		Host.Fresh();
 		Engine.RegisterScene("StartScene", Scenes.BuildStartScene);
 		Engine.RegisterScene("GameplayRoom", Scenes.BuildGameplayRoom);
-		GameObject spinner = new GameObject("LoadingSpinner");
-		Transform wheel = new GameObject("Loading").transform;
-		wheel.parent = spinner.transform;
-		spinner.AddComponent<RotateLoading>();
 		SceneManager.LoadScene("StartScene");
+		GameObject spinner = GameObject.Find("Loading");
+		Transform wheel = spinner.transform;
 		Host.Frames(1);
 		Assert.Equal("StartScene", SceneManager.GetActiveScene().name);
 		Assert.Equal(358f, wheel.eulerAngles.z, 2);

@@ -81,23 +81,15 @@ public static class Host
 		return g.GetComponent<T>();
 	}
 
-	// A user's click: the button's onClick list, with UIButton.current set.
+	// A user's click and a tap on the play area, as the start delivers them.
 	public static void Click(UIButton button)
 	{
-		button.Click();
-		Engine.Step();
+		User.Click(button);
 	}
 
-	// A tap on the play area: the press and release lists of the in-game trigger, and the mouse button the player's
-	// physics step reads.
 	public static void Tap()
 	{
-		UIEventTrigger trigger = UIData.actionEventTrigger;
-		Input.SimulateMouseDown(0);
-		trigger.Press();
-		Engine.Step();
-		trigger.Release();
-		Engine.Step();
+		User.Tap();
 	}
 
 	// The game keeps its state in static fields. The first call records them as the type initializers left them;

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's EventDelegate (with EventDelegate.Parameter), UIButton and UIEventTrigger: handlers bound by method
-// name and run in the order added. Click(), Press() and Release() are the user's input, called by the host or a test.
+// Stand-in for NGUI's EventDelegate (with EventDelegate.Parameter), UIButton, UIEventTrigger and UIInput: handlers bound
+// by method name and run in the order added. Click(), Press() and Release() are the user's input, called by the host or a test.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -173,4 +173,10 @@ public class UIEventTrigger : MonoBehaviour
 		EventDelegate.Execute(list);
 		current = previous;
 	}
+}
+
+// An input field: the scene binds its submit list, which runs when the user confirms what was typed into its label.
+public class UIInput : MonoBehaviour
+{
+	public List<EventDelegate> onSubmit = new List<EventDelegate>();
 }
