@@ -27,6 +27,24 @@ public class ServicesTests
 	}
 
 	[Fact]
+	public void APaidPackShowsItsTickAndTheX2PackTheX2BadgeOnTheMoneyPacks()
+	{
+		Host.Menu();
+		Host.Click(UIData.shopButton);
+		UISprite tick = Host.Widget<UISprite>("0001 PACKSTARTER/Coche"), moneyTick = Host.Widget<UISprite>("0000 SMALLMONEY/Coche");
+		UISprite[] badges = ShopMenu._items.Where(i => i._type == ShopMenu.Type.COINS || i._type == ShopMenu.Type.GEMS).Select(i => Host.Widget<UISprite>(i._order + " " + i._itemName + "/x2Sprite")).ToArray();
+		Assert.Equal((0f, 0f, 0f), (tick.alpha, moneyTick.alpha, badges.Max(b => b.alpha)));
+
+		UnityPurchasing.CompletePurchaseForTest("PACKSTARTER");
+		Host.Seconds(1);
+		Assert.Equal((1f, Vector3.one, 0f, 0f), (tick.alpha, tick.transform.localScale, moneyTick.alpha, badges.Max(b => b.alpha)));
+
+		UnityPurchasing.CompletePurchaseForTest("PACKX2");
+		Host.Seconds(1);
+		Assert.Equal((6, 1f, 0f), (badges.Length, badges.Min(b => b.alpha), moneyTick.alpha));
+	}
+
+	[Fact]
 	public void FacebookLogInIsCancelledUnlessTheTestLogsIn()
 	{
 		Host.Menu();
