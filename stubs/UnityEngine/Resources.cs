@@ -1,5 +1,5 @@
 // Stand-in for Unity's Resources folder and TextAsset: loads text files, materials, blank textures and prefabs
-// (the text format of notes/prefab-format.md) from Engine.ResourcesPath, one shared instance per path.
+// (the text format the README describes under "Data") from Engine.ResourcesPath, one shared instance per path.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
