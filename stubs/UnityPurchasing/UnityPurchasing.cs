@@ -1,7 +1,8 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing). No store is reached and nothing is ever paid:
 // UnityPurchasing.Initialize answers OnInitialized at once with a controller holding the products the builder registered;
-// InitiatePurchase always answers OnPurchaseFailed; Apple restore answers at once with nothing restored. Only a test's own
-// call, UnityPurchasing.CompletePurchaseForTest, delivers a purchase to the listener's ProcessPurchase.
+// InitiatePurchase answers OnPurchaseFailed; Apple restore answers at once with nothing restored. Only a test's own calls
+// deliver a purchase to the listener's ProcessPurchase: CompletePurchaseForTest, or PayNextPurchaseForTest for the next
+// purchase the game starts.
 // The store (the game's listener and its products) is dropped on Engine.Resetting, so a test reaches only the listener
 // that its own boot initialised.
 using System;
@@ -167,10 +168,21 @@ namespace UnityEngine.Purchasing
 	public static class UnityPurchasing
 	{
 		static Store store;
+		static bool payNext;
 
 		static UnityPurchasing()
 		{
-			Engine.Resetting += () => store = null;
+			Engine.Resetting += () =>
+			{
+				store = null;
+				payNext = false;
+			};
+		}
+
+		// Test only: the next purchase the game starts is paid.
+		public static void PayNextPurchaseForTest()
+		{
+			payNext = true;
 		}
 
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
@@ -204,6 +216,12 @@ namespace UnityEngine.Purchasing
 
 			public void InitiatePurchase(Product product)
 			{
+				if (payNext)
+				{
+					payNext = false;
+					listener.ProcessPurchase(new PurchaseEventArgs(product));
+					return;
+				}
 				listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
 			}
 
