@@ -99,6 +99,9 @@ public class SaveManager : MonoBehaviour
 				{
 					SaveData1 saveData2 = (SaveData1)binaryFormatter2.Deserialize(streamReader.BaseStream);
 					saveData2.Load();
+					UIData.anchorMoneyPanelCoinCoinLabel.text = GV._coins.ToString();
+					UIData.anchorMoneyPanelGemGemLabel.text = GV._gems.ToString();
+					UIData.characterPanel.GetComponent<CharacterShopMenu>().CheckAndAssignNewRunPlayer(MCS._actChar._characterName);
                 }
 				catch (SerializationException ex)
 				{

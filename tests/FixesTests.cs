@@ -1,0 +1,41 @@
+// Seasonal pack, relaunch, rewarded ads and friends' pins: parts of the game's code that were not joined.
+using System.Collections.Generic;
+using System.Linq;
+using Facebook.Unity;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using Xunit;
+
+public class FixesTests
+{
+	// Cowboy Angelo (from the starter pack) picked with the menu's arrow jumps three times in a run; at the next launch
+	// he runs again, with those jumps, and the money labels show the saved money.
+	[Fact]
+	public void TheChosenRunnerAndItsQuestProgressComeBackAtTheNextLaunch()
+	{
+		Host.Menu();
+		string save = Application.persistentDataPath;
+		UnityPurchasing.CompletePurchaseForTest("PACKSTARTER");
+		Host.Click(UIData.characterButton);
+		Host.Click(UIData.characterBackButton);
+		Host.Seconds(0.5f);
+		Host.Click(UIData.nextCharacterButton);
+		Host.Seconds(0.5f);
+		Host.Click(UIData.startButton);
+		for (int i = 0; i < 3; i++)
+		{
+			Host.Tap();
+			Host.Seconds(0.8f);
+		}
+		Host.Click(UIData.inGamePauseButton);
+		Host.Click(UIData.pauseHomeButton);
+		Host.Seconds(1.5f);
+		int coins = GV._coins;
+
+		Host.Boot(save);
+		Character runner = GameManager.singleton._currentChar;
+		Assert.Equal(("Cowboy Angelo", 3, "Cowboy Angelo"), (runner._charID, runner._jumpCount, MCS._actChar._characterName));
+		Assert.Same(runner, GV._unlockedCharacters.Single(c => c._charID == "Cowboy Angelo"));
+		Assert.Equal((MCS._actChar._order + " Cowboy Angelo", coins.ToString()), (DP._playerAnimator.gameObject.name, UIData.anchorMoneyPanelCoinCoinLabel.text));
+	}
+}
