@@ -294,11 +294,14 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Listeners are added each time an ad is requested; completion or error removes them, but a
-    /// hidden-only outcome leaves the completed and error handlers attached for the next request.
+    /// Listeners are added each time an ad is requested, once: any left by an earlier request
+    /// that showed no ad are removed first.
     /// </summary>
     void WatchRewardedAd()
     {
+        AdinCubeRewardedEventManager.OnError -= OnError;
+        AdinCubeRewardedEventManager.OnAdHidden -= OnAdHidden;
+        AdinCubeRewardedEventManager.OnAdCompleted -= OnAdCompleted;
         AdinCubeRewardedEventManager.OnError += OnError;
         AdinCubeRewardedEventManager.OnAdHidden += OnAdHidden;
         AdinCubeRewardedEventManager.OnAdCompleted += OnAdCompleted;

@@ -231,8 +231,11 @@ public class PauseMenu : MonoBehaviour
 	public void GetOneMoreHeart()
 	{
 		SoundManager.singleton.playSfx("sfxPauseButtonMenu");
-		// Handlers stay on until their own event fires or an error clears them all, so one tap
-		// adds each handler once.
+		// Handlers stay on until their own event fires or an error clears them all; those left by
+		// an earlier tap that showed no ad are removed first, so each is on once.
+		AdinCubeRewardedEventManager.OnError -= OnError;
+		AdinCubeRewardedEventManager.OnAdHidden -= OnAdHidden;
+		AdinCubeRewardedEventManager.OnAdCompleted -= OnAdCompleted;
 		AdinCubeRewardedEventManager.OnError += OnError;
 		AdinCubeRewardedEventManager.OnAdHidden += OnAdHidden;
 		AdinCubeRewardedEventManager.OnAdCompleted += OnAdCompleted;

@@ -38,4 +38,24 @@ public class FixesTests
 		Assert.Same(runner, GV._unlockedCharacters.Single(c => c._charID == "Cowboy Angelo"));
 		Assert.Equal((MCS._actChar._order + " Cowboy Angelo", coins.ToString()), (DP._playerAnimator.gameObject.name, UIData.anchorMoneyPanelCoinCoinLabel.text));
 	}
+
+	// Two presses of the pause menu's extra-life button find no ad; the third plays one: one heart.
+	[Fact]
+	public void OneRewardedAdGivesOneHeartAfterPressesThatFoundNoAd()
+	{
+		Host.StartRun();
+		Host.Seconds(1);
+		foreach (bool ad in new[] { false, false, true })
+		{
+			Host.Click(UIData.inGamePauseButton);
+			if (ad)
+			{
+				AdinCube.Rewarded.ReadyForTest();
+			}
+			Host.Click(UIData.pauseExtralifeButton);
+			Host.Click(UIData.pauseStartButton);
+			Host.Seconds(3);
+		}
+		Assert.Equal((1, 1), (GV._extraLife, DP._followers.Count(f => f.gameObject.activeSelf)));
+	}
 }
