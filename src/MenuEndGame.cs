@@ -773,7 +773,6 @@ public class MenuEndGame : MonoBehaviour {
 			int userScore;
 			int userPos = -1;
 			int userWorld = -1;
-			int pinPos = -1;
 
 			int myWorld = worldNumber;
 			// The loop keeps adding pictures while the count is at most friendsTodisplay, so up to
@@ -783,6 +782,7 @@ public class MenuEndGame : MonoBehaviour {
 				userScore = System.Convert.ToInt32 (FBMScript.Instance.ScoresDebugList [i1]);
 				userPos = userScore % (scoredist * 4) / scoredist + 1;
 				userWorld = userScore / (scoredist * 4) + 1;
+				int pinPos = -1;
 				if (userWorld == myWorld) {
 					pinPos = (worldCount % 2) * 4 + (userPos - 1);
 				} else if (userWorld == myWorld - 1) {

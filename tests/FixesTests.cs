@@ -58,4 +58,29 @@ public class FixesTests
 		}
 		Assert.Equal((1, 1), (GV._extraLife, DP._followers.Count(f => f.gameObject.activeSelf)));
 	}
+
+	// Logged in, with Bob at 100 m (world 1, its second pin), Cy at 400 m (world 2) and the player, the end of a run
+	// in world 1 puts Bob's picture on his pin and Cy's on none.
+	[Fact]
+	public void AtTheEndOfARunEachFriendsPictureSitsOnThePinOfItsScore()
+	{
+		Host.Menu();
+		Host.Click(UIData.challengeFriendsFacebookButton);
+		FB.LogInForTest("me");
+		FB.SetGraphResultForTest("/app/scores?fields=score", "{\"data\":[{\"score\":100,\"user\":{\"id\":\"bob\",\"name\":\"Bob\"}},{\"score\":400,\"user\":{\"id\":\"cy\",\"name\":\"Cy\"}},{\"score\":10,\"user\":{\"id\":\"me\",\"name\":\"Ann\"}}]}");
+		Dictionary<string, Texture2D> pictures = new[] { "bob", "cy", "me" }.ToDictionary(id => id, id => new Texture2D(128, 128));
+		foreach (KeyValuePair<string, Texture2D> p in pictures)
+		{
+			FB.SetGraphResultForTest(p.Key + "/picture?type=square&height=128&width=128", "{}", p.Value);
+		}
+		Host.Click(UIData.doLoginButton);
+		Host.Click(UIData.startButton);
+		Host.Seconds(1);
+		DP._playerController.ConfigureState(Death.Instance);
+		Host.Seconds(1.5f);
+		Host.Click(UIData.closePopUpEndRUnOneMoreFailButton);
+		Host.Seconds(1.5f);
+		Texture[][] onPins = MenuEndGame._worldPins.Skip(4).Select(pin => pin.GetComponentsInChildren<UITexture>().Where(t => t.name.EndsWith(" Texture")).Select(t => t.mainTexture).ToArray()).ToArray();
+		Assert.Equal(new[] { new Texture[0], new Texture[] { pictures["bob"] }, new Texture[0], new Texture[0] }, onPins);
+	}
 }
