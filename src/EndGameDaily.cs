@@ -150,5 +150,11 @@ public class EndGameDaily : MonoBehaviour {
     }
 
     void FacebookEvent() {
+        if (FBMScript.Instance.IsLoggedIn) {
+            FBMScript.Instance.Share((int)DVR._distance);
+        } else {
+            UIData.facebookLoginPanel.gameObject.SetActive(true);
+            UIData.facebookLoginPanel.alpha = 1.0f;
+        }
     }
 }
