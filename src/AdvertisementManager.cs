@@ -147,7 +147,7 @@ public class AdvertisementManager : MonoBehaviour {
 		if(AdinCube.Rewarded.IsReady()){
 
 			FacebookAnalyticsFunctions.RewardAdLaunched();
-
+			AdinCubeRewardedEventManager.OnAdClicked += clickedRewarded;
 			AdinCube.Rewarded.Show();
 		}else{
 			// Clears the pressed flag so the player can try again when no video is ready.

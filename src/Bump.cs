@@ -222,6 +222,7 @@ public sealed class Bump : FMSstates {
 		if (GameManager.singleton._activeBumpBonus && !ChunkChooser.singleton._isInChallenge && !GV._didTutoDaily) {
 			AnalyticsFunctions.WhichModeStarted ("Daily mode");
 			GV._didTutoDaily = true;
+			AnalyticsFunctions.FirstTimeLoopF(true);
 			ChunkChooser.singleton._isInChallenge = true;
 			MainMenu._singleton.DoDailyChallenge ();
 		}
