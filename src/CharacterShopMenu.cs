@@ -1013,8 +1013,8 @@ public class CharacterShopMenu : MonoBehaviour {
         {
             if (MCS._charactersData[j]._unlocked == true)
             {
-                string matName = _inCharLittle[j].GetComponentInChildren<SkinnedMeshRenderer>().sharedMaterial.name;
-                _inCharLittle[j].GetComponentInChildren<SkinnedMeshRenderer>().material = Resources.Load("MaterielsCharacter/" + matName) as Material;
+                string matName = _inCharLittle[j].GetComponentInChildren<SkinnedMeshRenderer>(true).sharedMaterial.name;
+                _inCharLittle[j].GetComponentInChildren<SkinnedMeshRenderer>(true).material = Resources.Load("MaterielsCharacter/" + matName) as Material;
                 GameObject eye = GameObject.Find(_inCharLittle[j].name + "/HIPS/Spine_01/Spine_02/Neck/Head/Face/eye");
                 if (eye != null)
                 {

@@ -11,6 +11,11 @@ public class MenuChristmas : MonoBehaviour
     static List<GameObject> _items = new List<GameObject>();
     static int _packPrice = 3000;
 
+    void Awake()
+    {
+        DataMenu._menuChristmas = GetComponent<MenuChristmas>();
+    }
+
     // Start is called before the first frame update
     void Start()
     {

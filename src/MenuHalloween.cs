@@ -21,6 +21,10 @@ public class MenuHalloween : MonoBehaviour {
 
 	static int _packPrice = 1500;
 
+	void Awake(){
+		DataMenu._menuHalloween = GetComponent<MenuHalloween>();
+	}
+
 	void Start(){
 		if (GV._halloweenEvent)
 		{

@@ -8,6 +8,37 @@ using Xunit;
 
 public class FixesTests
 {
+	// With the seasonal events on from the launch, both packs' pop-ups offer themselves on the third return to the menu
+	// (here from the options); closed, the Halloween one opens again with the menu's pack button, and buying it gives
+	// its five characters for 1500 of 2000 gems.
+	[Fact]
+	public void TheSeasonalPacksPopUpAndTheHalloweenButtonOpensItsPackWhichBuyingGives()
+	{
+		Host.Fresh();
+		GV._halloweenEvent = GV._christmasEvent = true;
+		Scenes.BuildGameplayRoom();
+		Host.Frames(3);
+		GV._tutoDone = GV._tutoGotLola = GV._tutoGotLolaB = true;
+		Input.SimulateMouseDown(0);
+		Host.Frames(1);
+		GameManager.addGemsMenu(2000);
+		for (int i = 0; i < 3; i++)
+		{
+			Host.Click(UIData.optionButton);
+			Host.Click(UIData.optionBackButton);
+		}
+		Host.Seconds(0.5f);
+		Assert.Equal((1f, 1f), (UIData.halloweenPopUpPanel.alpha, UIData.christmasPopUpPanel.alpha));
+		Host.Click(UIData.halloweenCloseButton);
+		Host.Seconds(0.5f);
+		Host.Click(UIData.halloweenPackButton);
+		Host.Seconds(0.5f);
+		Assert.Equal(1f, UIData.halloweenPopUpPanel.alpha);
+		Host.Click(UIData.halloweenBuyButton);
+		Host.Seconds(0.5f);
+		Assert.Equal((5, 500, true, 0f), (MCS._charactersData.Count(c => CharacterShopMenu._singleton.IsHalloweenCharacter(c._characterName) && c._unlocked), GV._gems, GV._boughtHalloweenPack, UIData.halloweenPopUpPanel.alpha));
+	}
+
 	// Cowboy Angelo (from the starter pack) picked with the menu's arrow jumps three times in a run; at the next launch
 	// he runs again, with those jumps, and the money labels show the saved money.
 	[Fact]
