@@ -70,24 +70,34 @@ public class FixesTests
 		Assert.Equal((MCS._actChar._order + " Cowboy Angelo", coins.ToString()), (DP._playerAnimator.gameObject.name, UIData.anchorMoneyPanelCoinCoinLabel.text));
 	}
 
-	// Two presses of the pause menu's extra-life button find no ad; the third plays one: one heart.
+	// Two presses find no ad ready, the third plays one: one reward, on the main menu's free gems as on the pause
+	// menu's heart.
 	[Fact]
-	public void OneRewardedAdGivesOneHeartAfterPressesThatFoundNoAd()
+	public void OneRewardedAdPaysOnceAfterPressesThatFoundNoAd()
 	{
-		Host.StartRun();
+		void ThreePresses(System.Action press)
+		{
+			foreach (bool ad in new[] { false, false, true })
+			{
+				if (ad)
+				{
+					AdinCube.Rewarded.ReadyForTest();
+				}
+				press();
+				Host.Seconds(3);
+			}
+		}
+		Host.Menu();
+		ThreePresses(() => Host.Click(UIData.adFreeRewardButton));
+		Host.Click(UIData.startButton);
 		Host.Seconds(1);
-		foreach (bool ad in new[] { false, false, true })
+		ThreePresses(() =>
 		{
 			Host.Click(UIData.inGamePauseButton);
-			if (ad)
-			{
-				AdinCube.Rewarded.ReadyForTest();
-			}
 			Host.Click(UIData.pauseExtralifeButton);
 			Host.Click(UIData.pauseStartButton);
-			Host.Seconds(3);
-		}
-		Assert.Equal((1, 1), (GV._extraLife, DP._followers.Count(f => f.gameObject.activeSelf)));
+		});
+		Assert.Equal((10, 1, 1), (GV._gems, GV._extraLife, DP._followers.Count(f => f.gameObject.activeSelf)));
 	}
 
 	// Logged in, with Bob at 100 m (world 1, its second pin), Cy at 400 m (world 2) and the player, the end of a run
