@@ -101,7 +101,7 @@ public class SaveManager : MonoBehaviour
 					saveData2.Load();
 					UIData.anchorMoneyPanelCoinCoinLabel.text = GV._coins.ToString();
 					UIData.anchorMoneyPanelGemGemLabel.text = GV._gems.ToString();
-					UIData.characterPanel.GetComponent<CharacterShopMenu>().CheckAndAssignNewRunPlayer(MCS._actChar._characterName);
+					UIData.characterPanel.GetComponent<CharacterShopMenu>().CheckAndAssignNewRunPlayer((MCS._actChar ?? MCS._charactersData[0])._characterName);
                 }
 				catch (SerializationException ex)
 				{

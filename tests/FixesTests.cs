@@ -39,13 +39,19 @@ public class FixesTests
 		Assert.Equal((5, 500, true, 0f), (MCS._charactersData.Count(c => CharacterShopMenu._singleton.IsHalloweenCharacter(c._characterName) && c._unlocked), GV._gems, GV._boughtHalloweenPack, UIData.halloweenPopUpPanel.alpha));
 	}
 
-	// Cowboy Angelo (from the starter pack) picked with the menu's arrow jumps three times in a run; at the next launch
-	// he runs again, with those jumps, and the money labels show the saved money.
+	// A new player relaunches before choosing: Angelo runs, the one the save holds. Then Cowboy Angelo (from the starter
+	// pack), picked with the menu's arrow, jumps three times in a run; at the next launch he runs again, with those
+	// jumps, and the money labels show the saved money.
 	[Fact]
 	public void TheChosenRunnerAndItsQuestProgressComeBackAtTheNextLaunch()
 	{
-		Host.Menu();
+		Host.Boot();
 		string save = Application.persistentDataPath;
+		Host.Boot(save);
+		Assert.Same(GV._unlockedCharacters.Single(c => c._charID == "Angelo"), GameManager.singleton._currentChar);
+		GV._tutoDone = GV._tutoGotLola = GV._tutoGotLolaB = true;
+		Input.SimulateMouseDown(0);
+		Host.Frames(1);
 		UnityPurchasing.CompletePurchaseForTest("PACKSTARTER");
 		Host.Click(UIData.characterButton);
 		Host.Click(UIData.characterBackButton);
