@@ -1,4 +1,5 @@
-// Seasonal pack, relaunch, rewarded ads and friends' pins: parts of the game's code that were not joined.
+// Seasonal packs, the runner at relaunch, rewarded ads and friends' pins: the game's own parts that were not joined
+// or gave a wrong result.
 using System.Collections.Generic;
 using System.Linq;
 using Facebook.Unity;
