@@ -34,7 +34,8 @@ public class QuestTests
 		Host.Seconds(1.5f);
 		Assert.Equal(1f, UIData.mainPanel.alpha);
 		Assert.Equal(angelo.GetAchvName(1), UIData.mainMenuObj2Label.text);
-		Assert.Equal(new[] { false, true, false }, Gifts());
+		// The jump quest's gift opens; the coins quest's may too, when the run's random coins finish it.
+		Assert.Equal(new[] { true, false }, Gifts().Skip(1));
 
 		Host.Click(UIData.redeem2Button);
 		Host.Seconds(0.5f);
