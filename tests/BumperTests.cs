@@ -37,6 +37,27 @@ public class BumperTests
 		Assert.Equal(new[] { boost }, LevelManager.singleton._boostType);
 	}
 
+	// A player who jumps just before the cannon is caught by the bumper in the air, and the island ends at the
+	// bumper menu; under the Big Reward (as bought at the last bumper) the coins before the cannon come as gems.
+	[Fact]
+	public void AJumpAtTheBumperStillEndsTheIslandAtTheBumperMenu()
+	{
+		Host.Menu();
+		GV._didTutoDaily = GV._tutoBoosterDone = GV._tutoBoosterDoneB = true;
+		Host.Click(UIData.startButton);
+		LevelManager.singleton._boostType.Add(BoostType.BIGREWARD);
+		for (int i = 0; i < 160 && DP._bumpState != 1; i++)
+		{
+			Host.Seconds(0.25f);
+		}
+		Assert.Equal(("Run", 1), (DP._currentState, DP._bumpState));
+		Host.Tap();
+		Assert.Equal("Jump", DP._currentState);
+		Host.Seconds(2f);
+		Assert.Equal(("Bump", 3, 1f), (DP._currentState, DP._bumpState, UIData.bumperPanel.alpha));
+		Assert.True(MenuManager.singleton._tmpGem > 0);
+	}
+
 	// Every booster the menu may put in a slot is charged price x times used, in its own currency, only when the wallet
 	// holds that much; a bought one is queued for the next island and costs twice as much the next time.
 	[Fact]
