@@ -28,4 +28,32 @@ public class LevelTests
 		Assert.Equal("Run", DP._currentState);
 		Assert.True(DP._player.transform.position.x > bar.transform.position.x + 2f);
 	}
+
+	// A new player's first tap starts the tutorial run: the tap, hold and bar hints show in the player's language,
+	// the tutorial's bar catches the runner and a tap lets go, and the island ends at the bumper with the tutorial
+	// done and saved.
+	[Fact]
+	public void ANewPlayersFirstRunShowsTheHintsAndEndsWithTheTutorialDone()
+	{
+		Host.Boot();
+		Input.SimulateMouseDown(0);
+		Host.Frames(1);
+		HashSet<string> hints = new HashSet<string>();
+		for (int i = 0; i < 600 && DP._currentState != "GrabBar"; i++)
+		{
+			Host.Frames(1);
+			hints.UnionWith(GameObject.Find("DynamicObjectPool").GetComponentsInChildren<TextMesh>().Select(t => t.text).Where(t => t != null));
+		}
+		Assert.Equal(new[] { "T001", "T002", "T003", "T004", "T005" }.Select(Lang.Get).OrderBy(t => t), hints.OrderBy(t => t));
+		Host.Tap();
+		Assert.Equal("JumpBar", DP._currentState);
+		for (int i = 0; i < 40 && DP._currentState != "Bump"; i++)
+		{
+			Host.Seconds(0.25f);
+		}
+		Assert.Equal("Bump", DP._currentState);
+		Host.Seconds(3f);
+		Assert.True(GV._tutoDone);
+		Assert.True(Host.Saved()._tutoDone);
+	}
 }
