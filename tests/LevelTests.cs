@@ -56,4 +56,19 @@ public class LevelTests
 		Assert.True(GV._tutoDone);
 		Assert.True(Host.Saved()._tutoDone);
 	}
+
+	// Running through a decoration that carries an effect on enter plays it.
+	[Fact]
+	public void AnEffectOnEnterPlaysWhenThePlayerRunsThroughIt()
+	{
+		Host.StartRun();
+		Host.Seconds(1f);
+		GameObject deco = (GameObject)Object.Instantiate(Resources.Load("Decos/deco_b"));
+		deco.transform.position = DP._player.transform.position + new Vector3(2f, 0.5f, 0f);
+		Host.Frames(1);
+		Assert.False(deco.GetComponent<ParticleSystem>().isPlaying);
+		Host.Seconds(1f);
+		Assert.Equal("Run", DP._currentState);
+		Assert.True(deco.GetComponent<ParticleSystem>().isPlaying);
+	}
 }
