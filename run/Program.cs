@@ -26,7 +26,7 @@ public static class Program
 			Scenes.BuildGameplayRoom();
 			LevelManager level = LevelManager.singleton;
 			Debug.Log("GameplayRoom up: chunks per environment " + string.Join("/", level._chunks.ConvertAll(c => c.Count))
-				+ ", " + level._bumpers.Count + " bumpers, " + level._landings.Count + " landing, " + level._tutos.Count + " tutorial chunks; "
+				+ ", " + level._bumpers.Count + " bumpers, " + level._landings.Count + " landing, " + level._chunks[0].Count + " tutorial chunks; "
 				+ DynamicObjectPool.singleton._tilesPool.Count + " tile pools, " + DynamicObjectPool.singleton._enemyPool.Count + " enemy pools, "
 				+ ParticlesManager.singleton._pool.Count + " particle pools; " + GV._unlockedCharacters.Count + " characters");
 		});

@@ -71,4 +71,28 @@ public class LevelTests
 		Assert.Equal("Run", DP._currentState);
 		Assert.True(deco.GetComponent<ParticleSystem>().isPlaying);
 	}
+
+	// The level designer's grid lists every parsed chunk, the tutorial's in group 0; a click on one makes the next
+	// run stream that chunk after its landing.
+	[Fact]
+	public void TheChunkPickedInTheLevelDesignersGridIsStreamedByTheNextRun()
+	{
+		Host.Menu();
+		GameObject button = new GameObject("LDButton", typeof(UILabel), typeof(UIButton), typeof(LDDebug));
+		button.SetActive(false);
+		GameObject grid = new GameObject("FullGrid");
+		grid.SetActive(false);
+		grid.AddComponent<FullGrid>().toClone = button;
+		button.SetActive(true);
+		grid.SetActive(true);
+		Host.Frames(2);
+		List<UILabel> labels = grid.GetComponentsInChildren<UILabel>().ToList();
+		Assert.Equal(LevelManager.singleton._chunks.SelectMany(c => c).Select(c => c._name), labels.Select(l => l.text));
+		Assert.Equal(new[] { "tuto_0a", "tuto_0b", "tuto_0c" }, LevelManager.singleton._chunks[0].Select(c => c._name));
+		Host.Click(labels.Single(l => l.text == "chunk_flat_3b").GetComponent<UIButton>());
+		Host.Click(UIData.startButton);
+		Assert.Equal(Enumerable.Repeat("chunk_flat_3b", 9), LevelManager.singleton._queue.Skip(1).Select(c => c._name));
+		Host.Seconds(4f);
+		Assert.Equal("chunk_flat_3b", UIData.chunkNameLabel.text);
+	}
 }
