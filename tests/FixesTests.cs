@@ -123,9 +123,7 @@ public class FixesTests
 		}
 		Host.Click(UIData.doLoginButton);
 		Host.Click(UIData.startButton);
-		Host.Seconds(1);
-		DP._playerController.ConfigureState(Death.Instance);
-		Host.Seconds(1.5f);
+		Host.Die();
 		Host.Click(UIData.closePopUpEndRUnOneMoreFailButton);
 		Host.Seconds(1.5f);
 		Texture[][] onPins = MenuEndGame._worldPins.Skip(4).Select(pin => pin.GetComponentsInChildren<UITexture>().Where(t => t.name.EndsWith(" Texture")).Select(t => t.mainTexture).ToArray()).ToArray();

@@ -52,6 +52,14 @@ public static class Host
 		Click(UIData.startButton);
 	}
 
+	// A second into the run, the player dies; the one-more-life pop-up has come up.
+	public static void Die()
+	{
+		Seconds(1f);
+		DP._playerController.ConfigureState(Death.Instance);
+		Seconds(1.5f);
+	}
+
 	// The save file as the game last wrote it: the version, then the data.
 	public static SaveData1 Saved()
 	{

@@ -68,9 +68,7 @@ public class MenuTests
 	public void AtTheEndOfARunThePinsSlideInWithTimeStoppedAndMarkWhereItEnded()
 	{
 		Host.StartRun();
-		Host.Seconds(1f);
-		DP._playerController.ConfigureState(Death.Instance);
-		Host.Seconds(1.5f);
+		Host.Die();
 		Assert.Equal(1f, UIData.endRunOneMorelifePanel.alpha);
 		Host.Click(UIData.closePopUpEndRUnOneMoreFailButton);
 		Assert.Equal(0f, Time.timeScale);

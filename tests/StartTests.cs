@@ -77,9 +77,7 @@ public class StartTests
 	public void ARewardedAdGivesOneMoreLife()
 	{
 		Host.StartRun();
-		Host.Seconds(1f);
-		DP._playerController.ConfigureState(Death.Instance);
-		Host.Seconds(1.5f);
+		Host.Die();
 		Assert.Equal(1f, UIData.endRunOneMorelifePanel.alpha);
 		AdinCube.Rewarded.ReadyForTest();
 		Host.Click(UIData.extraLifeEndRunButton);
