@@ -1,7 +1,7 @@
 // The start: plays the host's part and no more. Points the engine stand-in at src/Resources and at a save folder
 // (<system temp>/runner-save), loads StartScene, whose loader loads GameplayRoom, steps the player loop for the given
 // simulated seconds (5 by default; the engine prints its log to standard output), then takes a user's commands from
-// standard input, one a line, until its end (see User.Do), and exits.
+// standard input, one a line, until its end (see User.Do), writes PlayerPrefs as the engine does at quit, and exits.
 using System;
 using System.Globalization;
 using System.IO;
@@ -33,10 +33,7 @@ public static class Program
 		});
 		SceneManager.LoadScene("StartScene");
 		Engine.Run(seconds);
-		for (string line = Console.ReadLine(); line != null; line = Console.ReadLine())
-		{
-			User.Do(line);
-		}
+		User.Session(Console.In);
 		return 0;
 	}
 

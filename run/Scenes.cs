@@ -25,6 +25,10 @@ public static class Scenes
 	public static void BuildGameplayRoom()
 	{
 		List<(List<EventDelegate> list, string handler)> bindings = BuildWidgets();
+		// The seasonal pack buttons are in the scene only as the build's event flags have them: the menu shows, hides and
+		// looks them up only while their event is on.
+		GameObject.Find("MainPanel/HalloweenPackButton").SetActive(GV._halloweenEvent);
+		GameObject.Find("MainPanel/ChristmasPackButton").SetActive(GV._christmasEvent);
 		GameObject cam = Make("Main Camera", null, typeof(Camera), typeof(Blur), typeof(CameraController));
 		cam.tag = "MainCamera";
 		cam.transform.position = new Vector3(0f, 1f, -6.5f);

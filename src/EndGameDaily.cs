@@ -151,7 +151,7 @@ public class EndGameDaily : MonoBehaviour {
 
     void FacebookEvent() {
         if (FBMScript.Instance.IsLoggedIn) {
-            FBMScript.Instance.Share((int)DVR._distance);
+            FBMScript.Instance.Share(GV._highScoreDistance);
         } else {
             UIData.facebookLoginPanel.gameObject.SetActive(true);
             UIData.facebookLoginPanel.alpha = 1.0f;

@@ -65,6 +65,9 @@ public class BumperTests
 	{
 		Host.Menu();
 		GV._tutoBoosterDone = GV._tutoBoosterDoneB = true;
+		// Once the menus' opening fades are over, the bumper menu shows, as in the air over a bumper.
+		Host.Seconds(1f);
+		UIData.bumperPanel.alpha = 1f;
 		UIButton slot = UIData.slot1Button;
 		foreach (BumpMenu.Bonus b in BumpMenu._sprites)
 		{

@@ -1,5 +1,5 @@
 // Stand-in for NGUI's EventDelegate (with EventDelegate.Parameter), UIButton, UIEventTrigger and UIInput: handlers bound
-// by method name and run in the order added. Click(), Press() and Release() are the user's input, called by the host or a test.
+// by method name and run in the order added. Click(), Press(), Release() and Submit() are the user's input, called by the host or a test.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -179,4 +179,13 @@ public class UIEventTrigger : MonoBehaviour
 public class UIInput : MonoBehaviour
 {
 	public List<EventDelegate> onSubmit = new List<EventDelegate>();
+
+	// A user's typing then Enter: the text goes into the field's label, then the submit list runs, if the field is shown.
+	public void Submit(string text)
+	{
+		if (!gameObject.activeInHierarchy)
+			return;
+		GetComponent<UILabel>().text = text;
+		EventDelegate.Execute(onSubmit);
+	}
 }

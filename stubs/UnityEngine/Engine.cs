@@ -118,13 +118,19 @@ namespace UnityEngine
 			}
 		}
 
-		static void ForEach(Func<Messages, MethodInfo> pick)
+		// The app loses (false) or gets back (true) the focus: OnApplicationFocus to every running script that has it.
+		public static void Focus(bool focus)
+		{
+			ForEach(m => m.OnApplicationFocus, focus);
+		}
+
+		static void ForEach(Func<Messages, MethodInfo> pick, params object[] args)
 		{
 			foreach (MonoBehaviour m in behaviours.ToArray())
 			{
 				MethodInfo mi = pick(m.msgs);
 				if (mi != null && m.started && m.live && !m.destroyed)
-					Call(m, mi);
+					Call(m, mi, args);
 			}
 		}
 
@@ -353,7 +359,7 @@ namespace UnityEngine
 	// The message methods of one MonoBehaviour type, found over its whole class hierarchy, non-public ones too.
 	internal sealed class Messages
 	{
-		public MethodInfo Awake, Start, Update, FixedUpdate, LateUpdate, OnEnable, OnDisable, OnTriggerEnter, OnTriggerExit, OnCollisionEnter;
+		public MethodInfo Awake, Start, Update, FixedUpdate, LateUpdate, OnEnable, OnDisable, OnTriggerEnter, OnTriggerExit, OnCollisionEnter, OnApplicationFocus;
 		static readonly Dictionary<Type, Messages> cache = new Dictionary<Type, Messages>();
 
 		public static Messages Of(Type t)
@@ -367,7 +373,8 @@ namespace UnityEngine
 				FixedUpdate = Find(t, "FixedUpdate", none), LateUpdate = Find(t, "LateUpdate", none),
 				OnEnable = Find(t, "OnEnable", none), OnDisable = Find(t, "OnDisable", none),
 				OnTriggerEnter = Find(t, "OnTriggerEnter", col), OnTriggerExit = Find(t, "OnTriggerExit", col),
-				OnCollisionEnter = Find(t, "OnCollisionEnter", new[] { typeof(Collision) })
+				OnCollisionEnter = Find(t, "OnCollisionEnter", new[] { typeof(Collision) }),
+				OnApplicationFocus = Find(t, "OnApplicationFocus", new[] { typeof(bool) })
 			};
 			cache[t] = m;
 			return m;
