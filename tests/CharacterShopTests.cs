@@ -7,7 +7,7 @@ using Xunit;
 public class CharacterShopTests
 {
 	// A returning player with the given coins and gems opens the shop with the menu's button and drags the carousel
-	// the given number of slots to the left, as NGUI's drag moves the scroll view and its clip together.
+	// the given number of slots to the left.
 	static void ShopAt(int slot, int coins, int gems)
 	{
 		Host.Menu();
@@ -15,11 +15,7 @@ public class CharacterShopTests
 		GameManager.addGemsMenu(gems);
 		Host.Click(UIData.characterButton);
 		Host.Seconds(0.5f);
-		float dx = slot * UIData.uIWrapContentCharsUIGrid.GetComponent<UIWrapContent>().itemSize;
-		UIData.scrollView.onDragStarted();
-		UIData.scrollView.transform.localPosition -= new Vector3(dx, 0f, 0f);
-		UIData.scrollView.GetComponent<UIPanel>().clipOffset += new Vector2(dx, 0f);
-		UIData.scrollView.onDragFinished();
+		User.Do("drag CharacterPanel/ScrollView " + -slot * UIData.uIWrapContentCharsUIGrid.GetComponent<UIWrapContent>().itemSize + " 0");
 		Host.Seconds(0.5f);
 	}
 

@@ -64,6 +64,17 @@ public class MenuTests
 		Assert.True(DP._player.transform.position.x > at.x);
 	}
 
+	// The app losing the focus during a run pauses it.
+	[Fact]
+	public void LosingTheFocusDuringARunOpensThePauseMenu()
+	{
+		Host.StartRun();
+		Host.Seconds(1f);
+		User.Do("away");
+		Host.Seconds(0.3f);
+		Assert.Equal((0f, 1f), (Time.timeScale, UIData.pausePanel.alpha));
+	}
+
 	[Fact]
 	public void AtTheEndOfARunThePinsSlideInWithTimeStoppedAndMarkWhereItEnded()
 	{

@@ -7,8 +7,8 @@ using Xunit;
 
 public class StartTests
 {
-	// The promo button opens the code pop-up; a wrong code gives nothing, the right one (any case) pays once and the
-	// button goes away.
+	// The promo button opens the code pop-up; a wrong code typed in gives nothing, the right one (any case) pays once and
+	// the button goes away.
 	[Fact]
 	public void APromoCodePaysOnceAndOnlyWhenRight()
 	{
@@ -16,13 +16,9 @@ public class StartTests
 		Host.Frames(1);
 		Host.Click(Host.Widget<UIButton>("MainPanel/PromoCodeButton"));
 		Assert.Equal(1f, UIData.promoCodePanel.alpha);
-		UIInput input = Host.Widget<UIInput>("PromoCodePanel/PCPinputLabel");
-		foreach (string code in new[] { "ANNECY2016", "annecy2017" })
-		{
-			UIData.pCPinputLabel.text = code;
-			EventDelegate.Execute(input.onSubmit);
-		}
-		Host.Frames(1);
+		User.Do("type PromoCodePanel/PCPinputLabel ANNECY2016");
+		Assert.Equal((0, 0), (GV._coins, GV._gems));
+		User.Do("type PromoCodePanel/PCPinputLabel annecy2017");
 		Assert.Equal((100000, 10000, true), (GV._coins, GV._gems, MCS._charactersData.Single(c => c._characterName == "Pirate Sherwood")._unlocked));
 		Assert.False(UIData.promoCodeButton.gameObject.activeSelf);
 	}
@@ -36,11 +32,7 @@ public class StartTests
 		GameManager.addCoinsMenu(49999);
 		Host.Click(UIData.characterButton);
 		Host.Seconds(0.5f);
-		float dx = UIData.uIWrapContentCharsUIGrid.GetComponent<UIWrapContent>().itemSize;
-		UIData.scrollView.onDragStarted();
-		UIData.scrollView.transform.localPosition -= new Vector3(dx, 0f, 0f);
-		UIData.scrollView.GetComponent<UIPanel>().clipOffset += new Vector2(dx, 0f);
-		UIData.scrollView.onDragFinished();
+		User.Do("drag CharacterPanel/ScrollView -" + UIData.uIWrapContentCharsUIGrid.GetComponent<UIWrapContent>().itemSize + " 0");
 		Host.Seconds(0.5f);
 		foreach (bool paid in new[] { false, true })
 		{
