@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Facebook.Unity;
 using UnityEngine;
 using Xunit;
 
@@ -7,13 +8,15 @@ public class DailyTests
 {
 	// The main menu's daily button starts the day's challenge. The player resumes at the checkpoint one chunk before
 	// the end of the day's list, so the island it builds ends with the chest: reaching it shows the reward, pays it,
-	// and the button stays off for the rest of the day, on this launch and the next.
+	// its share posts the player's best distance (after a log-in), and the button stays off for the rest of the day, on
+	// this launch and the next.
 	[Fact]
 	public void TheDailyChallengeEndsAtTheChestWithItsRewardAndTheButtonWaitsForTomorrow()
 	{
 		Host.Menu();
 		GV._didTutoDaily = true;
 		GV._challengeSavedRun = 79;
+		GV._highScoreDistance = 1234;
 		BoxCollider daily = UIData.dailyButton.GetComponent<BoxCollider>();
 		Assert.Equal((true, true, Lang.Get("MS003")), (UIData.dailyButton.gameObject.activeSelf, daily.enabled, UIData.dailyLabel.text));
 		Host.Click(UIData.dailyButton);
@@ -36,6 +39,12 @@ public class DailyTests
 			Host.Seconds(1f);
 		}
 		Assert.Equal((1f, "50", gems + 50, true), (UIData.endGameDailyPanel.alpha, UIData.eGPAmountRewardLabel.text, GV._gems, GV._isDailyDone));
+		Host.Click(UIData.eGPShareFBButton);
+		Assert.Equal((1f, 0), (UIData.facebookLoginPanel.alpha, FB.SharedPosts.Count));
+		FB.LogInForTest("me");
+		Host.Click(UIData.doLoginButton);
+		Host.Click(UIData.eGPShareFBButton);
+		Assert.Equal(Lang.Get("F008") + 1234 + Lang.Get("F009"), Assert.Single(FB.SharedPosts));
 		Host.Click(UIData.eGPHomeButton);
 		Host.Seconds(0.5f);
 		Assert.Equal(("mainmenustate", 1f, false), (DP._currentState, UIData.mainPanel.alpha, daily.enabled));

@@ -1,6 +1,7 @@
 // Seasonal packs, the runner at relaunch, rewarded ads and friends' pins: the game's own parts that were not joined
 // or gave a wrong result.
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Facebook.Unity;
 using UnityEngine;
@@ -11,7 +12,7 @@ public class FixesTests
 {
 	// With the seasonal events on from the launch, both packs' pop-ups offer themselves on the third return to the menu
 	// (here from the options); closed, the Halloween one opens again with the menu's pack button, and buying it gives
-	// its five characters for 1500 of 2000 gems.
+	// its five characters for 1500 of 2000 gems, for good.
 	[Fact]
 	public void TheSeasonalPacksPopUpAndTheHalloweenButtonOpensItsPackWhichBuyingGives()
 	{
@@ -35,9 +36,11 @@ public class FixesTests
 		Host.Click(UIData.halloweenPackButton);
 		Host.Seconds(0.5f);
 		Assert.Equal(1f, UIData.halloweenPopUpPanel.alpha);
-		Host.Click(UIData.halloweenBuyButton);
-		Host.Seconds(0.5f);
+		// The buy is the start's last command: its end writes PlayerPrefs, so the pack is still bought at the next launch.
+		User.Session(new StringReader("click HalloweenPopUpPanel/CharacterANDBumpMenuTypePanel/BuyHalloweenButton\nwait 0.5"));
 		Assert.Equal((5, 500, true, 0f), (MCS._charactersData.Count(c => CharacterShopMenu._singleton.IsHalloweenCharacter(c._characterName) && c._unlocked), GV._gems, GV._boughtHalloweenPack, UIData.halloweenPopUpPanel.alpha));
+		Host.Boot(Application.persistentDataPath);
+		Assert.True(GV._boughtHalloweenPack);
 	}
 
 	// A new player relaunches before choosing: Angelo runs, the one the save holds. Then Cowboy Angelo (from the starter

@@ -82,6 +82,15 @@ public static class Host
 		Engine.Run(s);
 	}
 
+	// Steps a quarter second at a time until done, for a minute at most.
+	public static void Until(Func<bool> done)
+	{
+		for (int i = 0; i < 240 && !done(); i++)
+		{
+			Seconds(0.25f);
+		}
+	}
+
 	public static T Widget<T>(string path) where T : Component
 	{
 		GameObject g = GameObject.Find(path);

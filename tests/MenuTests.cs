@@ -93,6 +93,26 @@ public class MenuTests
 		Assert.Equal((Color)new Color32(234, 47, 22, 255), mark.color);
 	}
 
+	// Home after the second run, the menu opens to its end: it counts the visit and pops the starter promo in. With the
+	// seasonal events off, their pack buttons are not in the menu.
+	[Fact]
+	public void AfterTwoRunsTheMenuOpensToItsEndWithoutThePackButtonsOfEventsThatAreOff()
+	{
+		Host.StartRun();
+		foreach (UIButton then in new[] { UIData.replayEndButton, UIData.homeEndButton })
+		{
+			Host.Die();
+			Host.Click(UIData.closePopUpEndRUnOneMoreFailButton);
+			Host.Seconds(1.5f);
+			Host.Click(then);
+		}
+		Host.Seconds(1f);
+		// The launch's menu was the first visit.
+		Assert.Equal(("mainmenustate", 2, 2, 1f), (DP._currentState, GV._runsDoneCount, GV._mainMenuCount, UIData.promoMMButton.GetComponent<UISprite>().alpha));
+		Assert.Null(GameObject.Find("MainPanel/HalloweenPackButton"));
+		Assert.Null(GameObject.Find("MainPanel/ChristmasPackButton"));
+	}
+
 	[Fact]
 	public void ANewAchievementBannerKillsTheSlideOutOfThePreviousOne()
 	{

@@ -1,7 +1,8 @@
 // Stand-in for the Facebook SDK for Unity (Facebook.Unity): FB, FB.Mobile, AccessToken, HttpMethod and the callback
 // delegates. Nothing reaches Facebook. FB.Init calls back at once; nobody is logged in and a log-in answers cancelled;
 // graph requests, shares, app requests, invites and app links answer with an error. Only a test's own calls log a user
-// in (LogInForTest) and give the graph answers (SetGraphResultForTest). App events and graph requests are recorded.
+// in (LogInForTest) and give the graph answers (SetGraphResultForTest). App events, graph requests and shared posts are
+// recorded.
 // Test-set state is cleared on Engine.Resetting.
 using System;
 using System.Collections.Generic;
@@ -52,6 +53,8 @@ namespace Facebook.Unity
 		// Every FB.LogAppEvent and FB.API call, in order.
 		public static readonly List<AppEvent> LoggedAppEvents = new List<AppEvent>();
 		public static readonly List<GraphRequest> GraphRequests = new List<GraphRequest>();
+		// The text (link name) of every FB.FeedShare post, in order.
+		public static readonly List<string> SharedPosts = new List<string>();
 
 		static FB()
 		{
@@ -62,6 +65,7 @@ namespace Facebook.Unity
 				graphResults.Clear();
 				LoggedAppEvents.Clear();
 				GraphRequests.Clear();
+				SharedPosts.Clear();
 			};
 		}
 
@@ -128,6 +132,7 @@ namespace Facebook.Unity
 
 		public static void FeedShare(string toId, Uri link, string linkName, string linkCaption, string linkDescription, Uri picture, string mediaSource, FacebookDelegate<IShareResult> callback)
 		{
+			SharedPosts.Add(linkName);
 			callback?.Invoke(new Result { Error = Unreachable });
 		}
 
