@@ -176,6 +176,8 @@ public static class Scenes
 				g.AddComponent<BoxCollider>();
 			}
 		}
+		// The scale NGUI's UIRoot gives its root: 2 / the content height, 720.
+		root.transform.localScale = Vector3.one * (2f / 720f);
 		return bindings;
 	}
 

@@ -7,7 +7,7 @@ using Xunit;
 public class CharacterShopTests
 {
 	// A returning player with the given coins and gems opens the shop with the menu's button and drags the carousel
-	// the given number of slots to the left.
+	// the given number of slots to the left, stopping 10 units short, as a finger does.
 	static void ShopAt(int slot, int coins, int gems)
 	{
 		Host.Menu();
@@ -15,7 +15,7 @@ public class CharacterShopTests
 		GameManager.addGemsMenu(gems);
 		Host.Click(UIData.characterButton);
 		Host.Seconds(0.5f);
-		User.Do("drag CharacterPanel/ScrollView " + -slot * UIData.uIWrapContentCharsUIGrid.GetComponent<UIWrapContent>().itemSize + " 0");
+		User.Do("drag CharacterPanel/ScrollView " + (10 - slot * UIData.uIWrapContentCharsUIGrid.GetComponent<UIWrapContent>().itemSize) + " 0");
 		Host.Seconds(0.5f);
 	}
 

@@ -26,7 +26,7 @@ public class NewPlayerTests
 		Assert.True(Host.Saved()._tutoGotLola);
 		User.Do("click CharacterUnlockedPanel/CharacterSelectCUButton");
 		User.Do("wait 3");
-		Assert.True(Host.Saved()._tutoGotLolaB);
+		Assert.Equal((true, "Lola"), (Host.Saved()._tutoGotLolaB, UIData.characterNameLabel.text));
 		User.Do("click CharacterPanel/CharacterBackButton");
 		User.Do("wait 1");
 		User.Do("click MainPanel/StartButton");
