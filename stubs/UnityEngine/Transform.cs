@@ -27,21 +27,13 @@ namespace UnityEngine
 			get { Quaternion q = (object)_parent == null ? lrot : _parent.rotation * lrot; return q.w < 0f ? new Quaternion(-q.x, -q.y, -q.z, -q.w) : q; }
 			set { lrot = (object)_parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return Norm(rotation.eulerAngles); } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return Norm(lrot.eulerAngles); } set { lrot = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
+		public Vector3 localEulerAngles { get { return lrot.eulerAngles; } set { lrot = Quaternion.Euler(value); } }
 		public Vector3 lossyScale => (object)_parent == null ? lscale : Vector3.Scale(_parent.lossyScale, lscale);
 		public Vector3 up => rotation * Vector3.up;
 		public Vector3 right => rotation * Vector3.right;
 		public Vector3 forward => rotation * Vector3.forward;
 
-		static Vector3 Norm(Vector3 e) => new Vector3(Deg(e.x), Deg(e.y), Deg(e.z));
-		static float Deg(float a)
-		{
-			a %= 360f;
-			if (a < 0f)
-				a += 360f;
-			return a >= 360f ? 0f : a;
-		}
 		static float Div(float a, float b) => b == 0f ? 0f : a / b;
 
 		public Vector3 TransformPoint(Vector3 p)
