@@ -30,8 +30,8 @@ public sealed class Blocked : FMSstates {
 		_xForce = BLK._standXForce;
 		_yForce = BLK._standYForce;
 
-		// Pool 11 is the blocked effect; Find takes the first entry whose parent is active.
-		ps = ParticlesManager.singleton._pool [11].Find (x => x.transform.parent.gameObject.activeSelf)._ps;
+		// Pool 11 is the blocked effect; Find takes the first free (inactive) entry.
+		ps = ParticlesManager.singleton._pool [11].Find (x => !x.gameObject.activeSelf)._ps;
 		ps.transform.parent.gameObject.SetActive (true);
 		ps.transform.parent.transform.parent = DP._player.transform;
 		ps.transform.parent.transform.localPosition = Vector3.zero;
