@@ -71,7 +71,7 @@ public sealed class Bump : FMSstates {
 			// Any bubble except the pop effect is swapped for a pop effect from pool 40, attached
 			// to the player.
 			if (BonusFunctions.psBubble.transform.parent.name != "0040_bubblePop(Clone)(Clone)") {
-				BonusFunctions.psBubble = ParticlesManager.singleton._pool [40].Find (x => x.transform.parent.gameObject.activeSelf)._ps;
+				BonusFunctions.psBubble = ParticlesManager.singleton._pool [40].Find (x => !x.gameObject.activeSelf)._ps;
 				BonusFunctions.psBubble.transform.parent.gameObject.SetActive (true);
 				BonusFunctions.psBubble.transform.parent.transform.parent = DP._player.transform;
 				BonusFunctions.psBubble.transform.parent.transform.localPosition = Vector3.zero;
@@ -130,7 +130,7 @@ public sealed class Bump : FMSstates {
 		// only once per bump, guarded by doneOnce.
 		if (DP._bumpState == 3 && !doneOnce) {
 			doneOnce = true;
-			ps = ParticlesManager.singleton._pool [0].Find (x => x.transform.parent.gameObject.activeSelf)._ps;
+			ps = ParticlesManager.singleton._pool [0].Find (x => !x.gameObject.activeSelf)._ps;
 			ps.transform.parent.gameObject.SetActive (true);
 			ps.transform.parent.transform.parent = DP._player.transform;
 			ps.transform.parent.transform.localPosition = Vector3.zero;
@@ -297,7 +297,7 @@ public sealed class Bump : FMSstates {
 		// lead to a different next state.
 		if (DP._grounded && BS._yInstSpeed < 0f) {
 			// Pool 18 is the landing effect.
-			DP._ps = ParticlesManager.singleton._pool [18].Find (x => x.transform.parent.gameObject.activeSelf)._ps;
+			DP._ps = ParticlesManager.singleton._pool [18].Find (x => !x.gameObject.activeSelf)._ps;
 			DP._ps.transform.parent.gameObject.SetActive (true);
 			DP._ps.transform.parent.transform.parent = DP._player.transform;
 			DP._ps.transform.parent.transform.localPosition = Vector3.zero;
