@@ -52,9 +52,12 @@ public class BumpBehaviour : MonoBehaviour
 			GameManager.singleton.bumpState();
 			// Needs ps set by Update, which happens only after the delay has passed since
 			// enabling.
-			ps.Stop();
-			ps.transform.parent.gameObject.SetActive(false);
-			ps = null;
+			if(ps != null)
+			{
+				ps.Stop();
+				ps.transform.parent.gameObject.SetActive(false);
+				ps = null;
+			}
 		}
 	}
 
@@ -94,12 +97,13 @@ public class BumpBehaviour : MonoBehaviour
 		if(doingIt)
 		{
 			timer += Time.deltaTime;
-			// With delay 1, this runs on every frame after one second and redeems the reward each
-			// time, since doingIt is never cleared here.
+			// With delay 1, this runs once after one second and redeems the reward once, since
+			// doingIt is cleared here.
 			if(timer > delay)
 			{
-				// The predicate matches a BUMP particle whose parent is already active.
-				ps = ParticlesManager.singleton._pool[(int)ParticleType.BUMP].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+				doingIt = false;
+				// The predicate matches a free (inactive) BUMP particle.
+				ps = ParticlesManager.singleton._pool[(int)ParticleType.BUMP].Find(x => !x.gameObject.activeSelf)._ps;
                 ps.transform.parent.gameObject.SetActive(true);
                 ps.transform.parent.transform.parent = DP.GiftFollower.transform;
                 // Places the particle 340 units behind the follower in its local space.
