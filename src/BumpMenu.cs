@@ -203,8 +203,8 @@ public class BumpMenu : MonoBehaviour
             if (BonusFunctions.psBubble.transform.parent.name != "0040_bubblePop(Clone)(Clone)")
             {
                 // When the bubble is not the pooled "0040_bubblePop" clone, it is swapped for an
-                // active pool-40 entry and reattached to the player at the origin.
-                BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+                // inactive pool-40 entry and reattached to the player at the origin.
+                BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find(x => !x.gameObject.activeSelf)._ps;
                 BonusFunctions.psBubble.transform.parent.gameObject.SetActive(true);
                 BonusFunctions.psBubble.transform.parent.transform.parent = DP._player.transform;
                 BonusFunctions.psBubble.transform.parent.transform.localPosition = Vector3.zero;
@@ -559,7 +559,7 @@ public class BumpMenu : MonoBehaviour
             UIData.cPcheckpointSprite.transform.localScale = Vector3.zero;
             UIData.cPcheckpointSprite.transform.DOScale(Vector3.one, 0.5f).SetEase(Ease.OutElastic);
             UIData.cPcheckpointSprite.transform.DOPunchRotation(Vector3.forward * 30, 2, 5, 1);
-            UIData.cPcheckpointSprite.transform.position = _greenCheckpoints[(GV._challengeSavedRun - 10) / 10].transform.position + Vector3.up * 0.018f + Vector3.right * -0.018f;
+            UIData.cPcheckpointSprite.transform.position = _greenCheckpoints[Mathf.Max(0, (GV._challengeSavedRun - 10) / 10)].transform.position + Vector3.up * 0.018f + Vector3.right * -0.018f;
             UIData.cPWatchAdButton.gameObject.SetActive(false);
             UIData.cPPayGemsButton.gameObject.SetActive(false);
             UIData.cPBuyForeverCheckPointButton.gameObject.SetActive(false);
@@ -1169,11 +1169,11 @@ public class BumpMenu : MonoBehaviour
             if (ps != null)
             {
                 ps.Stop();
-                ps.gameObject.SetActive(false);
+                ps.transform.parent.gameObject.SetActive(false);
             }
             // Takes the first inactive particle from pool 24. If every entry is active, Find
-            // returns null and the ._ps access throws.
-            ps = ParticlesManager.singleton._pool[24].Find(x => !x.transform.parent.gameObject.activeSelf)._ps;
+            // makes a new one.
+            ps = ParticlesManager.singleton._pool[24].Find(x => !x.gameObject.activeSelf)._ps;
             ps.transform.parent.gameObject.SetActive(true);
             ps.transform.parent.transform.position = UIData.rerollButton.transform.position;
             ps.Play();
@@ -1280,8 +1280,8 @@ public class BumpMenu : MonoBehaviour
         if (!GV._buttonPressed)
         {
             GV._buttonPressed = true;
-            // All three handlers are added on each press. OnAdCompleted and OnAdHidden each remove
-            // only themselves, and OnError removes all three. The _buttonPressed flag blocks a
+            // All three handlers are added on each press. OnAdCompleted removes itself and OnError,
+            // and OnAdHidden and OnError remove all three. The _buttonPressed flag blocks a
             // second press until one of them clears it.
             AdinCubeRewardedEventManager.OnError += OnError;
             AdinCubeRewardedEventManager.OnAdHidden += OnAdHidden;
@@ -1292,11 +1292,12 @@ public class BumpMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Removes only its own handler. OnAdHidden is expected to fire too and remove the rest.
+    /// Removes its own handler and OnError. OnAdHidden is expected to fire too and remove the rest.
     /// </summary>
     private void OnAdCompleted()
     {
         AdinCubeRewardedEventManager.OnAdCompleted -= OnAdCompleted;
+        AdinCubeRewardedEventManager.OnError -= OnError;
 
         // Same rule as the gem payment and the infinite-checkpoint path: save ten runs behind the
         // current challenge run.
@@ -1321,6 +1322,8 @@ public class BumpMenu : MonoBehaviour
     private void OnAdHidden()
     {
         AdinCubeRewardedEventManager.OnAdHidden -= OnAdHidden;
+        AdinCubeRewardedEventManager.OnAdCompleted -= OnAdCompleted;
+        AdinCubeRewardedEventManager.OnError -= OnError;
         GV._buttonPressed = false;
     }
 
@@ -1368,9 +1371,9 @@ public class BumpMenu : MonoBehaviour
             if (ps != null)
             {
                 ps.Stop();
-                ps.gameObject.SetActive(false);
+                ps.transform.parent.gameObject.SetActive(false);
             }
-            ps = ParticlesManager.singleton._pool[24].Find(x => !x.transform.parent.gameObject.activeSelf)._ps;
+            ps = ParticlesManager.singleton._pool[24].Find(x => !x.gameObject.activeSelf)._ps;
             ps.transform.parent.gameObject.SetActive(true);
             ps.transform.parent.transform.position = UIData.cPPayGemsButton.transform.position;
             ps.Play();
