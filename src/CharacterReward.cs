@@ -118,9 +118,8 @@ public class CharacterReward : Reward
 			RWRD.ps.Stop();
 			RWRD.ps.transform.parent.gameObject.SetActive(false);
 		}
-		// Pool 31 is the gem effect. Find returns null when no entry matches, and ._ps then
-		// throws.
-		RWRD.ps = ParticlesManager.singleton._pool[31].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+		// Pool 31 is the gem effect.
+		RWRD.ps = ParticlesManager.singleton._pool[31].Find(x => !x.gameObject.activeSelf)._ps;
 		RWRD.ps.transform.parent.gameObject.SetActive(true);
 		// Reparented under the gem label so the effect follows the popup.
 		RWRD.ps.transform.parent.transform.parent = UIData.mainMenuQuestRewardGemsLabel.transform;
