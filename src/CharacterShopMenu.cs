@@ -135,17 +135,12 @@ public class CharacterShopMenu : MonoBehaviour {
 
 
 
-        // These three run in order: assign the character, mark the run as not a challenge, then
+        // These two run in order: assign the character, then mark the run as not a challenge and
         // start the run.
         ed = new EventDelegate(this, "DoAssignment");
         UIData.characterInfiniteRunButton.onClick.Add(ed);
 
         ed = new EventDelegate(this, "DontDoDailyChallenge");
-        UIData.characterInfiniteRunButton.onClick.Add(ed);
-
-        // DontDoDailyChallenge also calls StartRun, so one click on this button reaches StartRun
-        // twice.
-        ed = new EventDelegate(GameManager.singleton, "StartRun");
         UIData.characterInfiniteRunButton.onClick.Add(ed);
 
 
@@ -538,6 +533,7 @@ public class CharacterShopMenu : MonoBehaviour {
 
                         }
                         _labelsQuests[f].GetComponent<UILabel>().text = selectedQuest.GetAchvName(f);
+                        _labelsQuests[f].SetActive(true);
 
                         counter = f;
                     }
@@ -591,7 +587,10 @@ public class CharacterShopMenu : MonoBehaviour {
                                 // Spin speed in degrees per frame is 6.5 / _countTour, so the spin
                                 // slows as time builds up. At 0.1 s it is 65° per frame; at 0.5 s
                                 // it is 13° per frame.
-                                _inCharLittle[i].transform.eulerAngles = new Vector3(0, (_inCharLittle[i].transform.eulerAngles.y + 6.5f / _countTour), 0);
+                                if (_countTour > 0)
+                                {
+                                    _inCharLittle[i].transform.eulerAngles = new Vector3(0, (_inCharLittle[i].transform.eulerAngles.y + 6.5f / _countTour), 0);
+                                }
                                 _countTour += Time.deltaTime;
                             }                            
                         }
@@ -798,9 +797,8 @@ public class CharacterShopMenu : MonoBehaviour {
                 ps2.Stop();
                 ps2.transform.parent.gameObject.SetActive(false);
             }
-            // Takes an entry from pool 43 whose parent is currently active and turns it on. If no
-            // entry matches, Find returns null and the ._ps access throws.
-            ps2 = ParticlesManager.singleton._pool[43].Find(x=>x.transform.parent.gameObject.activeSelf)._ps;
+            // Takes a free (inactive) entry from pool 43 and turns it on.
+            ps2 = ParticlesManager.singleton._pool[43].Find(x=>!x.gameObject.activeSelf)._ps;
             ps2.transform.parent.gameObject.SetActive(true);
             ps2.transform.parent.transform.localPosition = _inCharLittle[_charIDSelected].transform.position;
             ps2.transform.parent.gameObject.layer = LayerMask.NameToLayer("Character");
@@ -817,7 +815,7 @@ public class CharacterShopMenu : MonoBehaviour {
                 // shrink finishes, so the new total appears at the smallest scale.
                 UIData.anchorMoneyPanelGemGemLabel.transform.DOScale(new Vector3(0.8f, 0.8f, 0.8f), 0.1f).SetUpdate(true).SetEase(Ease.OutQuad).OnComplete(BonusFunctions.singleton.UpdateScreen);
                 UIData.anchorMoneyPanelGemGemLabel.transform.DOScale(new Vector3(1, 1, 1), 0.15f).SetUpdate(true).SetEase(Ease.InQuad).SetDelay(0.15f);
-                ps = ParticlesManager.singleton._pool[24].Find(x=>x.transform.parent.gameObject.activeSelf)._ps;
+                ps = ParticlesManager.singleton._pool[24].Find(x=>!x.gameObject.activeSelf)._ps;
                 ps.transform.parent.gameObject.SetActive(true);
 
                 // The particles are moved under the buy button so they play where the player
@@ -835,7 +833,7 @@ public class CharacterShopMenu : MonoBehaviour {
                 UIData.anchorMoneyPanelCoinCoinLabel.transform.DOScale(new Vector3(0.8f, 0.8f, 0.8f), 0.1f).SetUpdate(true).SetEase(Ease.OutQuad).OnComplete(BonusFunctions.singleton.UpdateScreen);
                 UIData.anchorMoneyPanelCoinCoinLabel.transform.DOScale(new Vector3(1, 1, 1), 0.15f).SetUpdate(true).SetEase(Ease.InQuad).SetDelay(0.15f);
 
-                ps = ParticlesManager.singleton._pool[23].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+                ps = ParticlesManager.singleton._pool[23].Find(x => !x.gameObject.activeSelf)._ps;
                 ps.transform.parent.gameObject.SetActive(true);
                 ps.transform.parent.transform.parent = UIData.buyCharacterButton.transform;
                 ps.transform.parent.transform.localPosition = new Vector3(0, -0.015f, 0);
@@ -949,7 +947,7 @@ public class CharacterShopMenu : MonoBehaviour {
         {
             UIData.anchorMoneyPanelGemGemLabel.transform.DOScale(new Vector3(0.8f, 0.8f, 0.8f), 0.1f).SetUpdate(true).SetEase(Ease.OutQuad).OnComplete(BonusFunctions.singleton.UpdateScreen);
             UIData.anchorMoneyPanelGemGemLabel.transform.DOScale(new Vector3(1, 1, 1), 0.15f).SetUpdate(true).SetEase(Ease.InQuad).SetDelay(0.15f);
-            ps = ParticlesManager.singleton._pool[24].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+            ps = ParticlesManager.singleton._pool[24].Find(x => !x.gameObject.activeSelf)._ps;
             ps.transform.parent.gameObject.SetActive(true);
 
             ps.transform.parent.transform.parent = UIData.buyCharacterButton.transform;
