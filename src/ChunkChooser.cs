@@ -60,7 +60,7 @@ public class ChunkChooser
             }
 
             _challengeRunDiff.Add(diff);
-            _challengeRunChunk.Add(rand % _probasChunksCumul[rand % 10 % 4 + 1].Count);
+            _challengeRunChunk.Add(rand % _probasChunksCumul[diff].Count);
         }
     }
 
@@ -259,7 +259,7 @@ public class ChunkChooser
     {
         int rand = UnityEngine.Random.Range(0, range);
         int res = SearchForRightChunk(rand, difficulty);
-        int amount = 1000 / _probasChunks[difficulty].Count / (_probasChunks[difficulty].Count - 1);
+        int amount = _probasChunks[difficulty].Count > 1 ? 1000 / _probasChunks[difficulty].Count / (_probasChunks[difficulty].Count - 1) : 0;
 
         _probasChunks[difficulty][res] = 0;
 
