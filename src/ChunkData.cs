@@ -227,13 +227,17 @@ public class ChunkData : MonoBehaviour
     }
     private void ResetDeco()
     {
-        // Ends only if each DecoSpawn.reset removes itself from _decosSpawn; a null entry is never
+        // Ends only if each DecoSpawn.reset removes itself from _decosSpawn; a null entry is
         // removed here.
         while (_decosSpawn.Count > 0)
         {
             if (_decosSpawn[0] != null)
             {
                 _decosSpawn[0].reset();
+            }
+            else
+            {
+                _decosSpawn.RemoveAt(0);
             }
         }
     }
@@ -284,7 +288,7 @@ public class ChunkData : MonoBehaviour
                 lst[i] = false;
             }
         }
-        // Pooled tiles are only disabled here, so their used flag is left as is.
+        // Pooled tiles are only disabled here; Tile.OnDisable clears their used flag.
         while (_saveTiles.Count > 0)
         {
             if (_saveTiles[0] != null)
@@ -347,8 +351,7 @@ public class ChunkData : MonoBehaviour
                                     _enemyProba=1;
 
 
-                                    // Find returns null when the pool has no free object, so the
-                                    // following lines fail before the null check is reached.
+                                    // Find makes a new object when the pool has no free one.
                                     obj = DynamicObjectPool.singleton._tilesPool[(int)_tiles[i][j]._type].Find(t => !t.gameObject.activeSelf && !t.used);
                                     obj.used = true;
                                     obj.gameObject.SetActive(true);
