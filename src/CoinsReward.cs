@@ -63,7 +63,7 @@ public class CoinsReward : Reward
 		}
 		// Pool 30 is the coin effect. The previous effect in RWRD.ps is stopped and hidden first,
 		// so only one plays.
-		RWRD.ps = ParticlesManager.singleton._pool[30].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+		RWRD.ps = ParticlesManager.singleton._pool[30].Find(x => !x.gameObject.activeSelf)._ps;
 		RWRD.ps.transform.parent.gameObject.SetActive(true);
 		RWRD.ps.transform.parent.transform.parent = UIData.mainMenuQuestRewardCoinsLabel.transform;
 		RWRD.ps.transform.parent.transform.localPosition = new Vector3(0,0,0);
