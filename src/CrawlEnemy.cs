@@ -101,8 +101,8 @@ public class CrawlEnemy : Enemy
 
 	void FXDeath()
 	{
-		// Takes the first pooled effect whose parent is active and moves it to the crawler.
-		ps = ParticlesManager.singleton._pool [3].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+		// Takes the first free (inactive) pooled effect and moves it to the crawler.
+		ps = ParticlesManager.singleton._pool [3].Find(x => !x.gameObject.activeSelf)._ps;
 		ps.transform.parent.gameObject.SetActive (true);
 		ps.transform.parent.transform.position = transform.position;
 		ps.Play ();
