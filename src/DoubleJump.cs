@@ -43,10 +43,9 @@ public sealed class DoubleJump : FMSstates
 		// from the first jump is dropped.
 		_yForce = DJS._yForce;
 		DJS._yInstSpeed = 0f;
-		// Takes an entry from pool slot 1 by its activeSelf flag, then switches it on and parents
-		// it to the player so the effect follows. Find returns null when nothing matches, and
-		// reading _ps would then throw.
-		ps = ParticlesManager.singleton._pool[1].Find((Particles x) => x.transform.parent.gameObject.activeSelf)._ps;
+		// Takes a free (inactive) entry from pool slot 1, then switches it on and parents it to
+		// the player so the effect follows.
+		ps = ParticlesManager.singleton._pool[1].Find((Particles x) => !x.gameObject.activeSelf)._ps;
 		ps.transform.parent.gameObject.SetActive(true);
 		ps.transform.parent.transform.parent = DP._player.transform;
 		ps.transform.parent.transform.position = DP._player.transform.position;
@@ -67,7 +66,7 @@ public sealed class DoubleJump : FMSstates
 			// the session coin total and the stats counter.
 			MenuManager.singleton._tmpCoins = MenuManager.singleton._tmpCoins + ((GV._coinMultiplier ? 2 : 1) * GV._item2x);
 			GV._coinsCollectedCount += (GV._coinMultiplier ? 2 : 1) * GV._item2x;
-			ps2 = ParticlesManager.singleton._pool[19].Find((Particles x) => x.transform.parent.gameObject.activeSelf)._ps;
+			ps2 = ParticlesManager.singleton._pool[19].Find((Particles x) => !x.gameObject.activeSelf)._ps;
 			ps2.transform.parent.gameObject.SetActive(true);
 			ps2.transform.parent.transform.parent = DP._player.transform;
 			ps2.transform.parent.transform.localPosition = Vector3.zero;
@@ -210,7 +209,7 @@ public sealed class DoubleJump : FMSstates
 			DP._player.transform.position = DP._raycastHitFeetDown.point + DP._player.transform.up * 0.1f;
 			DP._playerController.ConfigureState(Run.Instance);
 			ps.Stop();
-			ps = ParticlesManager.singleton._pool[6].Find((Particles x) => x.transform.parent.gameObject.activeSelf)._ps;
+			ps = ParticlesManager.singleton._pool[6].Find((Particles x) => !x.gameObject.activeSelf)._ps;
 			ps.transform.parent.gameObject.SetActive(true);
 			ps.transform.parent.transform.parent = DP._player.transform;
 			ps.transform.parent.transform.position = DP._player.transform.position;
