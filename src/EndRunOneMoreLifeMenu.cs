@@ -23,15 +23,15 @@ public class EndRunOneMoreLifeMenu : MonoBehaviour {
     public static EndRunOneMoreLifeMenu _singleton;
 	// Update is called once per frame
 	void Update () {
-        // Clamps the timer to 0..5, so the huge value set while an ad plays shows as 5 and stops
-        // the countdown there.
+        // Clamps the timer at 0; the huge value set while an ad plays holds the countdown until the
+        // ad is hidden or fails.
         if(_timer <= 0)
         {
             _timer = 0;
         }
         if (_timer > 5)
         {
-            _timer = 5;
+            return;
         }
         // Counts down only at full alpha, so nothing ticks during the fade-in.
         if (UIData.endRunOneMorelifePanel.alpha == 1)
@@ -68,11 +68,11 @@ public class EndRunOneMoreLifeMenu : MonoBehaviour {
         {
             BonusFunctions.psBubble.Stop();
             BonusFunctions.psBubble.transform.parent.gameObject.SetActive(false);
-            // A bubble effect from another clone is swapped for an active one from pool 40 and
+            // A bubble effect from another clone is swapped for an inactive one from pool 40 and
             // reattached to the player at its origin.
             if (BonusFunctions.psBubble.transform.parent.name != "0040_bubblePop(Clone)(Clone)")
             {
-                BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+                BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find(x => !x.gameObject.activeSelf)._ps;
                 BonusFunctions.psBubble.transform.parent.gameObject.SetActive(true);
                 BonusFunctions.psBubble.transform.parent.transform.parent = DP._player.transform;
                 BonusFunctions.psBubble.transform.parent.transform.localPosition = Vector3.zero;
@@ -146,8 +146,11 @@ public class EndRunOneMoreLifeMenu : MonoBehaviour {
         // plays.
         _timer = 1000000000000000000;
 
-        // Handlers are added on every call and each removes itself when it fires; OnError removes
-        // all three.
+        // Handlers are added once: any left by an earlier call are removed first. Each removes
+        // itself when it fires; OnAdHidden and OnError remove all three.
+        AdinCubeRewardedEventManager.OnError -= OnError;
+        AdinCubeRewardedEventManager.OnAdHidden -= OnAdHidden;
+        AdinCubeRewardedEventManager.OnAdCompleted -= OnAdCompleted;
         AdinCubeRewardedEventManager.OnError += OnError;
         AdinCubeRewardedEventManager.OnAdHidden += OnAdHidden;
         AdinCubeRewardedEventManager.OnAdCompleted += OnAdCompleted;
@@ -170,6 +173,9 @@ public class EndRunOneMoreLifeMenu : MonoBehaviour {
     private void OnAdHidden()
     {
         AdinCubeRewardedEventManager.OnAdHidden -= OnAdHidden;
+        AdinCubeRewardedEventManager.OnAdCompleted -= OnAdCompleted;
+        AdinCubeRewardedEventManager.OnError -= OnError;
+        _timer = _delay;
     }
 
     private void OnError(string ErrorCode)
@@ -177,6 +183,7 @@ public class EndRunOneMoreLifeMenu : MonoBehaviour {
         AdinCubeRewardedEventManager.OnError -= OnError;
         AdinCubeRewardedEventManager.OnAdCompleted -= OnAdCompleted;
         AdinCubeRewardedEventManager.OnAdHidden -= OnAdHidden;
+        _timer = _delay;
 
         Debug.Log("Couldn't display Ad " + ErrorCode);
     }
