@@ -91,12 +91,13 @@ public class EnemySpawn : MonoBehaviour
 
 	public void reset()
 	{
-		// Enemy.reset already removes itself from _enemies; RemoveAt runs only if entries remain,
+		// Enemy.reset already removes itself from _enemies; RemoveAt runs only if that enemy is still first,
 		// so the loop always shrinks the list.
 		while(_enemies.Count>0)
 		{
-			_enemies[0].reset();
-			if(_enemies.Count>0)_enemies.RemoveAt(0);
+			Enemy first = _enemies[0];
+			first.reset();
+			if(_enemies.Count>0 && _enemies[0]==first)_enemies.RemoveAt(0);
 		}
 		_enemies.Clear();
 		while(_gems.Count>0)
@@ -107,6 +108,7 @@ public class EnemySpawn : MonoBehaviour
 		_gems.Clear();
 		if(cd)cd._enemies.Remove(this);
 		GetComponent<Tile>().used = false;
+		_nbSpawn = 0;
 		gameObject.SetActive(false);
 		StopAllCoroutines();
 	}
