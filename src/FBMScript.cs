@@ -196,6 +196,14 @@ public class FBMScript : MonoBehaviour {
 		FBManager.Instance.InitFB ();
 
 		IsLoggedIn = FBManager.Instance.IsLoggedIn;
+		StartCoroutine("WaitForInit");
+	}
+
+	private IEnumerator WaitForInit(){
+		while (!FB.IsInitialized) {
+			yield return null;
+		}
+		SetInit ();
 	}
 
 	/*
@@ -218,13 +226,17 @@ public class FBMScript : MonoBehaviour {
 	 */
 	public void FBlogin()
 	{
-		// Read and publish permissions are asked for in two calls, and both report to
-		// AuthCallback, so it can run twice per login.
+		// Read and publish permissions are asked for in two calls, the publish one only after the
+		// read one succeeds, and AuthCallback runs once per login.
 		List <string> permissions = new List<string>() { "public_profile", "user_friends" };
-		FB.LogInWithReadPermissions(permissions, AuthCallback);
-
 		List<string> publishPermissions = new List<string>() { "publish_actions" };
-		FB.LogInWithPublishPermissions (publishPermissions, AuthCallback);
+		FB.LogInWithReadPermissions(permissions, delegate (ILoginResult result) {
+			if (result.Error == null && FB.IsLoggedIn) {
+				FB.LogInWithPublishPermissions (publishPermissions, AuthCallback);
+			} else {
+				AuthCallback (result);
+			}
+		});
 	}
 	
 	
