@@ -306,11 +306,12 @@ public class FBManager : MonoBehaviour {
 			       HttpMethod.GET,
 			       pictureResult => {
 				// Picture replies arrive later and in any order, keyed by user id. A failed reply
-				// never adds an entry.
+				// adds an entry with no texture.
 				if (pictureResult.Error != null){          
 					Debug.Log(pictureResult.Error);
+					FriendsList[userId] = null;
 				} else{                            
-					FriendsList.Add(userId, pictureResult.Texture);
+					FriendsList[userId] = pictureResult.Texture;
 				}
 			});
 			
@@ -366,10 +367,8 @@ public class FBManager : MonoBehaviour {
 		FB.API("/me/scores", HttpMethod.POST, delegate (IGraphResult result)
 		       {
 			Debug.Log ("Score submit result:" + result.RawResult);
+			// The flag stays true until the POST response arrives.
+			scoreBeingSend = false;
 		}, scoreData);
-		
-		// FB.API returns before the POST completes, so the flag is already false when the response
-		// arrives.
-		scoreBeingSend = false;
 	}
 }
