@@ -20,7 +20,7 @@ public class FacebookLoginPopUp : MonoBehaviour {
 		get{
 			if(_instance == null){
 				GameObject go = new GameObject("FacebookLoginPopUp");
-				go.AddComponent<FacebookLoginPopUp>();
+				_instance = go.AddComponent<FacebookLoginPopUp>();
 			}
 			return _instance;
 		}
@@ -160,14 +160,16 @@ public class FacebookLoginPopUp : MonoBehaviour {
 
 	private void FetchScores(){
 		if (FBMScript.Instance.ScoreSetUp && FBMScript.Instance.ScoresDebug != null && FBMScript.Instance.FriendsPic != null) {
-			GV._highScoreDistance = FBMScript.Instance.TopScore;
+			if (GV._highScoreDistance < FBMScript.Instance.TopScore) {
+				GV._highScoreDistance = FBMScript.Instance.TopScore;
+			}
 		} else {
 			StartCoroutine("WaitForScore");
 		}
 	}
 	
 	private IEnumerator WaitForScore(){
-		while(!FBMScript.Instance.ScoreSetUp || FBMScript.Instance.FriendsPic == null){
+		while(!FBMScript.Instance.ScoreSetUp || FBMScript.Instance.ScoresDebug == null || FBMScript.Instance.FriendsPic == null){
 			yield return new WaitForSeconds(1);
 		}
 		
