@@ -79,7 +79,7 @@ public class FlyingEnemy : Enemy
 	{
 		// Borrows the pooled explosion effect, places it on the flyer and plays it with the
 		// explosion sound.
-		ps = ParticlesManager.singleton._pool [27].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+		ps = ParticlesManager.singleton._pool [27].Find(x => !x.gameObject.activeSelf)._ps;
 		ps.transform.parent.gameObject.SetActive (true);
 		ps.transform.parent.transform.position = transform.position;
 		ps.Play ();
