@@ -81,6 +81,7 @@ public class Gem : MonoBehaviour
 		mesh.SetActive(true);
 		chosen = false;
 		_active = false;
+		_isMagnetized = false;
 		transform.localPosition = _startPos;
 		gameObject.SetActive(false);
 	}
