@@ -48,7 +48,7 @@ public class GrabBar : FMSstates
 		// Hangs the player 0.975 below the bar centre, at z = 0, with rotation reset so
 		// eulerAngles.z measures the swing from straight down.
 		DP._player.transform.position = new Vector3(GB._targetBar.transform.position.x, GB._targetBar.transform.position.y - 0.975f, 0f);
-		ps = ParticlesManager.singleton._pool[16].Find((Particles x) => x.transform.parent.gameObject.activeSelf)._ps;
+		ps = ParticlesManager.singleton._pool[16].Find((Particles x) => !x.gameObject.activeSelf)._ps;
 		ps.transform.parent.gameObject.SetActive(true);
 		ps.transform.parent.transform.parent = DP._player.transform;
 		ps.transform.parent.transform.position = DP._player.transform.position;
@@ -278,8 +278,8 @@ public class GrabBar : FMSstates
 		}
 		if (DP._playerSide == "Right")
 		{
-			// A pooled effect is taken and restarted every frame of the swing. The previously held
-			// reference is overwritten, so only the last one is stopped in Exit.
+			// Every frame of the swing takes the same effect, the pool's first entry (its parent is
+			// always active), and plays it; Exit stops it.
 			ps2 = ParticlesManager.singleton._pool[17].Find((Particles x) => x.transform.parent.gameObject.activeSelf)._ps;
 			ps2.transform.parent.gameObject.SetActive(true);
 			ps2.transform.parent.transform.parent = DP._player.transform;
@@ -288,11 +288,11 @@ public class GrabBar : FMSstates
 		}
 		else
 		{
-			ps = ParticlesManager.singleton._pool[20].Find((Particles x) => x.transform.parent.gameObject.activeSelf)._ps;
-			ps.transform.parent.gameObject.SetActive(true);
-			ps.transform.parent.transform.parent = DP._player.transform;
-			ps.transform.parent.transform.position = DP._player.transform.position;
-			ps.Play();
+			ps2 = ParticlesManager.singleton._pool[20].Find((Particles x) => x.transform.parent.gameObject.activeSelf)._ps;
+			ps2.transform.parent.gameObject.SetActive(true);
+			ps2.transform.parent.transform.parent = DP._player.transform;
+			ps2.transform.parent.transform.position = DP._player.transform.position;
+			ps2.Play();
 		}
 		SoundManager.singleton.playTurningBar();
 	}
