@@ -37,9 +37,8 @@ public sealed class Jump : FMSstates
 		if (DP._actXSpeed == 0) {
 			DP._actXSpeed = 1.75f;
 		}
-		// Takes the first pooled entry whose parent is active and shows it at the player; Find
-		// returns null when none matches, and reading _ps then throws.
-		ps = ParticlesManager.singleton._pool [4].Find (x => x.transform.parent.gameObject.activeSelf)._ps;
+		// Takes the first free (inactive) pooled entry and shows it at the player.
+		ps = ParticlesManager.singleton._pool [4].Find (x => !x.gameObject.activeSelf)._ps;
 		ps.transform.parent.gameObject.SetActive (true);
 		ps.transform.parent.transform.parent = DP._player.transform;
 		ps.transform.parent.transform.position = DP._player.transform.position;
@@ -50,7 +49,7 @@ public sealed class Jump : FMSstates
 		if (LevelManager.singleton._boostType.Exists (x => x == BoostType.JUMPISMONEY)) {
 			MenuManager.singleton._tmpCoins += (GV._coinMultiplier ? 2 : 1) * GV._item2x;
 			GV._coinsCollectedCount += (GV._coinMultiplier ? 2 : 1) * GV._item2x;
-			ps2 = ParticlesManager.singleton._pool [19].Find (x => x.transform.parent.gameObject.activeSelf)._ps;
+			ps2 = ParticlesManager.singleton._pool [19].Find (x => !x.gameObject.activeSelf)._ps;
 			ps2.transform.parent.gameObject.SetActive (true);
 			ps2.transform.parent.transform.parent = DP._player.transform;
 			ps2.transform.parent.transform.localPosition = Vector3.zero;
@@ -182,7 +181,7 @@ public sealed class Jump : FMSstates
 			DP._playerController.ConfigureState (Run.Instance);
 			ps.Stop ();
 
-			ps = ParticlesManager.singleton._pool [6].Find (x => x.transform.parent.gameObject.activeSelf)._ps;
+			ps = ParticlesManager.singleton._pool [6].Find (x => !x.gameObject.activeSelf)._ps;
 			ps.transform.parent.gameObject.SetActive (true);
 			ps.transform.parent.transform.parent = DP._player.transform;
 			ps.transform.parent.transform.position = DP._player.transform.position;
