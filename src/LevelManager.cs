@@ -523,12 +523,23 @@ public class LevelManager : MonoBehaviour
             chunk._finish = save._finish;
             chunk._name = save._name;
             chunk._minYCam = save._minYCam;
+            bool landing = _queue.Count == 0 && _landings.Contains(save);
+            if (landing)
+            {
+                chunk._finish = save._finish + new Vector2(1, 0);
+                chunk.transform.position = transform.position + DP._player.transform.right * _startXPosLevel;
+                chunk._isLanding = true;
+            }
             if (_queue.Count > 0)
             {
                 chunk.SnapToPrevious(_queue[_queue.Count - 1]);
             }
 
             chunk.Generate();
+            if (landing)
+            {
+                chunk.GenerateLanding();
+            }
             _queue.Add(chunk);
             tempo.Add(save);
 
