@@ -27,7 +27,7 @@ public sealed class MainMenuState : FMSstates
 		DP._currentState = "mainmenustate";
         DJS.activated = false;
 
-        ps = ParticlesManager.singleton._pool[15].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+        ps = ParticlesManager.singleton._pool[15].Find(x => !x.gameObject.activeSelf)._ps;
         ps.transform.parent.gameObject.SetActive(true);
         ps.transform.parent.transform.parent = DP._player.transform;
         ps.transform.parent.transform.localPosition = Vector3.zero;
@@ -78,7 +78,7 @@ public sealed class MainMenuState : FMSstates
             {
                 if (ps == null)
                 {
-                    ps = ParticlesManager.singleton._pool[15].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+                    ps = ParticlesManager.singleton._pool[15].Find(x => !x.gameObject.activeSelf)._ps;
                     ps.transform.parent.gameObject.SetActive(true);
                     ps.transform.parent.transform.parent = DP._player.transform;
                     ps.transform.parent.transform.localPosition = Vector3.zero;
