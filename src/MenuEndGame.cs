@@ -452,9 +452,8 @@ public class MenuEndGame : MonoBehaviour {
 				ps1.Stop ();
 				ps1.transform.parent.gameObject.SetActive (false);
 			}
-			// This takes an inactive entry from pool 26. Find returns null when every entry is
-			// active.
-			ps1 = ParticlesManager.singleton._pool [26].Find (x => !x.transform.parent.gameObject.activeSelf)._ps;
+			// This takes an inactive entry from pool 26.
+			ps1 = ParticlesManager.singleton._pool [26].Find (x => !x.gameObject.activeSelf)._ps;
 			ps1.transform.parent.gameObject.SetActive (true);
 			ps1.transform.parent.transform.position =  _worldPins [pinCount].transform.position;
 			ps1.transform.parent.transform.localScale =  Vector3.one * 0.05f;
@@ -470,7 +469,7 @@ public class MenuEndGame : MonoBehaviour {
 				ps2.Stop ();
 				ps2.transform.parent.gameObject.SetActive (false);
 			}
-			ps2 = ParticlesManager.singleton._pool [26].Find (x => !x.transform.parent.gameObject.activeSelf)._ps;
+			ps2 = ParticlesManager.singleton._pool [26].Find (x => !x.gameObject.activeSelf)._ps;
 			ps2.transform.parent.gameObject.SetActive (true);
 			ps2.transform.parent.transform.position =  _worldPins [pinCount].transform.position;
 			ps2.transform.parent.transform.localScale =  Vector3.one * 0.05f;
@@ -482,7 +481,7 @@ public class MenuEndGame : MonoBehaviour {
 				ps3.Stop ();
 				ps3.transform.parent.gameObject.SetActive (false);
 			}
-			ps3 = ParticlesManager.singleton._pool [26].Find (x => !x.transform.parent.gameObject.activeSelf)._ps;
+			ps3 = ParticlesManager.singleton._pool [26].Find (x => !x.gameObject.activeSelf)._ps;
 			ps3.transform.parent.gameObject.SetActive (true);
 			ps3.transform.parent.transform.position =  _worldPins [pinCount].transform.position;
 			ps3.transform.parent.transform.localScale =  Vector3.one * 0.05f;
@@ -518,7 +517,7 @@ public class MenuEndGame : MonoBehaviour {
 				ps4.Stop ();
 				ps4.transform.parent.gameObject.SetActive (false);
 			}
-			ps4 = ParticlesManager.singleton._pool [25].Find (x => !x.transform.parent.gameObject.activeSelf)._ps;
+			ps4 = ParticlesManager.singleton._pool [25].Find (x => !x.gameObject.activeSelf)._ps;
 			ps4.transform.parent.gameObject.SetActive (true);
 			ps4.transform.parent.transform.position =  _worldPins [pinCount].transform.position;
 			ps4.transform.parent.transform.localScale =  Vector3.one * 0.05f;
@@ -585,10 +584,10 @@ public class MenuEndGame : MonoBehaviour {
 			BonusFunctions.psBubble.Stop ();
 			BonusFunctions.psBubble.transform.parent.gameObject.SetActive (false);
 			// When the bubble effect is not the pooled bubble-pop instance, it is swapped for an
-			// active entry from pool 40 and attached to the player.
+			// inactive entry from pool 40 and attached to the player.
 			if (BonusFunctions.psBubble.transform.parent.name != "0040_bubblePop(Clone)(Clone)") 
 			{
-				BonusFunctions.psBubble = ParticlesManager.singleton._pool [40].Find (x => x.transform.parent.gameObject.activeSelf)._ps;
+				BonusFunctions.psBubble = ParticlesManager.singleton._pool [40].Find (x => !x.gameObject.activeSelf)._ps;
 				BonusFunctions.psBubble.transform.parent.gameObject.SetActive (true);
 				BonusFunctions.psBubble.transform.parent.transform.parent = DP._player.transform;
 				BonusFunctions.psBubble.transform.parent.transform.localPosition = Vector3.zero;
