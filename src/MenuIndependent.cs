@@ -8,8 +8,8 @@ public class MenuIndependent : MonoBehaviour {
 
 	private GameObject gameManager;
 	/// <summary>
-	/// These lists are static, so they outlive this component. Each run of Start appends to them
-	/// again.
+	/// These lists are static, so they outlive this component. Each run of Start clears and refills
+	/// them.
 	/// </summary>
 	private static List<GameObject> _itemsContainer = new List<GameObject>();
 	private static List<GameObject> _items = new List<GameObject>();
@@ -36,6 +36,8 @@ public class MenuIndependent : MonoBehaviour {
 
 		// Start runs once per component, so the pictures below are instantiated once and reused
 		// for every opening.
+		_itemsContainer.Clear();
+		_items.Clear();
 		foreach (GameObject go in Resources.LoadAll("UI_Buttons", typeof(GameObject)))
 		{
 			_itemsContainer.Add(go);
