@@ -367,7 +367,10 @@ public class OptionsMenu : MonoBehaviour
     {
         if(FBMScript.Instance.ScoreSetUp && FBMScript.Instance.ScoresDebug != null && FBMScript.Instance.FriendsPic != null)
         {
-            GV._highScoreDistance = FBMScript.Instance.TopScore;
+            if (GV._highScoreDistance < FBMScript.Instance.TopScore)
+            {
+                GV._highScoreDistance = FBMScript.Instance.TopScore;
+            }
         }
         else
             StartCoroutine("WaitForScore");
@@ -427,7 +430,7 @@ public class OptionsMenu : MonoBehaviour
 
     IEnumerator WaitForScore()
     {
-        while(!FBMScript.Instance.ScoreSetUp || FBMScript.Instance.FriendsPic == null)
+        while(!FBMScript.Instance.ScoreSetUp || FBMScript.Instance.ScoresDebug == null || FBMScript.Instance.FriendsPic == null)
             yield return new WaitForSeconds(1);
         FetchScores();
     }
