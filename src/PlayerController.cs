@@ -112,7 +112,7 @@ public class PlayerController : MonoBehaviour {
 			// The null check keeps a single head-bump effect alive at a time; HeadFXLifetime sets
 			// ps back to null after 0.3 s.
 			if (ps == null){
-				ps = ParticlesManager.singleton._pool[12].Find (x => x.transform.parent.gameObject.activeSelf == true)._ps;
+				ps = ParticlesManager.singleton._pool[12].Find (x => x.gameObject.activeSelf == false)._ps;
 				ps.transform.parent.gameObject.SetActive(true);
 				ps.transform.parent.transform.parent = DP._player.transform;
 				ps.transform.parent.transform.localPosition = Vector3.zero;
@@ -278,7 +278,7 @@ public class PlayerController : MonoBehaviour {
 												
 								// If psBubble is already the pop effect, no second pop is spawned.
 								if (BonusFunctions.psBubble.transform.parent.name != "0040_bubblePop(Clone)(Clone)"){
-									BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find (x => x.transform.parent.gameObject.activeSelf == true)._ps;
+									BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find (x => x.gameObject.activeSelf == false)._ps;
 									BonusFunctions.psBubble.transform.parent.gameObject.SetActive(true);
 									BonusFunctions.psBubble.transform.parent.transform.parent = DP._player.transform;
 									BonusFunctions.psBubble.transform.parent.transform.localPosition = Vector3.zero;
@@ -341,7 +341,7 @@ public class PlayerController : MonoBehaviour {
 									BonusFunctions.psBubble.transform.parent.gameObject.SetActive(false);
 												
 									if (BonusFunctions.psBubble.transform.parent.name != "0040_bubblePop(Clone)(Clone)"){
-										BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find (x => x.transform.parent.gameObject.activeSelf == true)._ps;
+										BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find (x => x.gameObject.activeSelf == false)._ps;
 										BonusFunctions.psBubble.transform.parent.gameObject.SetActive(true);
 										BonusFunctions.psBubble.transform.parent.transform.parent = DP._player.transform;
 										BonusFunctions.psBubble.transform.parent.transform.localPosition = Vector3.zero;
@@ -412,7 +412,7 @@ public class PlayerController : MonoBehaviour {
 							}else{
 								WallJump._yForce = WallJump._yForce - 500*Time.deltaTime;	
               				}
-            			}else if(Regex.IsMatch(DP._currentState,"jump",RegexOptions.IgnoreCase)){
+            			}else if(Regex.IsMatch(DP._currentState,"^jump$",RegexOptions.IgnoreCase)){
 							if(JS._yInstSpeed>0){
 								JS._yInstSpeed=0;
 							}
@@ -430,7 +430,7 @@ public class PlayerController : MonoBehaviour {
 							}else{
 								DoubleJump._yForce = DoubleJump._yForce - 500*Time.deltaTime;	
               				}
-            			}else if(Regex.IsMatch(DP._currentState,"enemyjump",RegexOptions.IgnoreCase)){
+            			}else if(Regex.IsMatch(DP._currentState,"jumpenemy",RegexOptions.IgnoreCase)){
 							if(JE._yInstSpeed>0){
 								JE._yInstSpeed=0;
 							}
@@ -517,7 +517,7 @@ public class PlayerController : MonoBehaviour {
 			Debug.DrawLine(transform.position+transform.up*0.4f, transform.position+transform.up*0.4f+transform.right*0.25f, Color.yellow);
 			//Store collider hit when walk against the wall to determine the positioning
 			if(WallJump._yForce>0 && DP._currentState=="WallJump"){
-				DP._raycastHitHipsLeft = new RaycastHit();
+				DP._raycastHitHipsRight = new RaycastHit();
 			}else{
 				if(Physics.Raycast(transform.position+transform.up*0.4f, transform.right, out DP._raycastHitHipsRight, 0.25f, ~LayerMask.GetMask("Player","Platform","Enemies","Ignore Raycast", "Coins"))){
 					// Ok
