@@ -70,7 +70,7 @@ public class RectSpawn : MonoBehaviour {
 
 	protected void Unique(){
 
-		InitCoin (this.transform.position.x, this.transform.position.y);
+		InitCoin (0f, 0f);
 
 	}
 
