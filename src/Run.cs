@@ -72,9 +72,9 @@ public sealed class Run : FMSstates
         // animator is still in Loop_right.
         DP._playerSide = "Right";
 
-        // Takes the first pooled emitter whose holder is active, reparents it to the player and
-        // centres it. If none is active, Find returns null and the ._ps access throws.
-        ps = ParticlesManager.singleton._pool[5].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+        // Takes the first pooled emitter whose holder is inactive (free), reparents it to the player and
+        // centres it.
+        ps = ParticlesManager.singleton._pool[5].Find(x => x.gameObject.activeSelf == false)._ps;
         ps.transform.parent.gameObject.SetActive(true);
         ps.transform.parent.transform.parent = DP._player.transform;
         ps.transform.parent.transform.localPosition = Vector3.zero;
