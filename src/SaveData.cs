@@ -129,7 +129,7 @@ public class SaveData
 		this._totalMetersCount = GV._totalMetersCount;
 		this._maxWorldIlsand = GV._maxWorldIlsand;
 		this._boostEquipmentsUnlocked = GV._boostEquipmentsUnlocked;
-		if (this._charactersDataUnlocked.Count == 0)
+		if (this._unlockedCharacters.Count == 0)
 		{
 			for (int j = 0; j < GV._unlockedCharacters.Count; j++)
 			{
