@@ -48,9 +48,8 @@ public class SaveManager : MonoBehaviour
 			File.Delete(Application.persistentDataPath + "/SaveARA.dat");
 		}
 		BinaryFormatter binaryFormatter = new BinaryFormatter();
-		StreamWriter streamWriter = new StreamWriter(SaveManager.SaveFilePath, false);
-		binaryFormatter.Serialize(streamWriter.BaseStream, SaveManager.CurrentVersion);
-		streamWriter.Flush();
+		MemoryStream memoryStream = new MemoryStream();
+		binaryFormatter.Serialize(memoryStream, SaveManager.CurrentVersion);
 		int currentVersion = SaveManager.CurrentVersion;
 		if (currentVersion == 1)
 		{
@@ -58,13 +57,16 @@ public class SaveManager : MonoBehaviour
 			saveData.Save();
 			try
 			{
-				binaryFormatter.Serialize(streamWriter.BaseStream, saveData);
+				binaryFormatter.Serialize(memoryStream, saveData);
 			}
 			catch (SerializationException ex)
 			{
 				UnityEngine.Debug.Log("Failed to serialize. Reason " + ex.Message);
+				return;
 			}
 		}
+		StreamWriter streamWriter = new StreamWriter(SaveManager.SaveFilePath, false);
+		memoryStream.WriteTo(streamWriter.BaseStream);
 		streamWriter.Flush();
 		streamWriter.Close();
 	}
