@@ -196,7 +196,7 @@ public class SoundManager : MonoBehaviour {
                     arrAudioSources[2].Play();
                 }
             } else {
-                if (!arrAudioSources[2].isPlaying || arrAudioSources[2].clip == musiqueMenu) {
+                if (!arrAudioSources[2].isPlaying || arrAudioSources[2].clip == musiqueMenu || arrAudioSources[2].clip == musiqueInvincibilite) {
                     if (!hasInvincibility) {
                         if (arrAudioSources[2].clip == musiqueInvincibilite) {
                             arrAudioSources[2].Stop();
