@@ -14,7 +14,7 @@ public static partial class UIData {
     // each path is searched twice. A missing object is skipped without an error, but GetComponent
     // can still return null if the object exists without that component.
     if (GameObject.Find("Camera")!=null)
-      camera = GameObject.Find("Camera").GetComponent<GameObject>();
+      camera = GameObject.Find("Camera");
 
     // A path with slashes matches a parent-child chain from a root object. Renaming or
     // re-parenting any object in the chain makes the lookup miss, and it fails silently.
@@ -25,7 +25,7 @@ public static partial class UIData {
       creditsLabel = GameObject.Find("CreditsPanel/CreditsScrollView/CreditsGrid/CreditsLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("CreditsPanel/CreditsScrollView/CreditsGrid")!=null)
-      creditsGrid = GameObject.Find("CreditsPanel/CreditsScrollView/CreditsGrid").GetComponent<GameObject>();    
+      creditsGrid = GameObject.Find("CreditsPanel/CreditsScrollView/CreditsGrid");    
 
     if (GameObject.Find("CreditsPanel/CreditsScrollView")!=null)
       creditsScrollView = GameObject.Find("CreditsPanel/CreditsScrollView").GetComponent<UIScrollView>();    
@@ -282,10 +282,10 @@ public static partial class UIData {
     // A GetComponent call with type GameObject is used for several plain objects. The fields they
     // fill are typed GameObject.
     if (GameObject.Find("InGamePanel/anchor")!=null)
-      anchor = GameObject.Find("InGamePanel/anchor").GetComponent<GameObject>();    
+      anchor = GameObject.Find("InGamePanel/anchor");    
 
     if (GameObject.Find("InGamePanel/InGameGemNbLabel/gem")!=null)
-      gem = GameObject.Find("InGamePanel/InGameGemNbLabel/gem").GetComponent<GameObject>();    
+      gem = GameObject.Find("InGamePanel/InGameGemNbLabel/gem");    
 
     if (GameObject.Find("InGamePanel/InGameGemNbLabel")!=null)
       inGameGemNbLabel = GameObject.Find("InGamePanel/InGameGemNbLabel").GetComponent<UILabel>();    
@@ -415,7 +415,7 @@ public static partial class UIData {
       t001WorldGreenTokenLabel = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T001WorldWhiteTokenSprite/T001WorldGreenTokenLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T001WorldWhiteTokenSprite/T001Button/T001Grid")!=null)
-      t001Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T001WorldWhiteTokenSprite/T001Button/T001Grid").GetComponent<GameObject>();    
+      t001Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T001WorldWhiteTokenSprite/T001Button/T001Grid");    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T001WorldWhiteTokenSprite/T001Button")!=null)
       t001Button = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T001WorldWhiteTokenSprite/T001Button").GetComponent<UIButton>();    
@@ -430,7 +430,7 @@ public static partial class UIData {
       t002WorldGreenTokenLabel = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T002WorldWhiteTokenSprite/T002WorldGreenTokenLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T002WorldWhiteTokenSprite/T002Button/T002Grid")!=null)
-      t002Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T002WorldWhiteTokenSprite/T002Button/T002Grid").GetComponent<GameObject>();    
+      t002Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T002WorldWhiteTokenSprite/T002Button/T002Grid");    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T002WorldWhiteTokenSprite/T002Button")!=null)
       t002Button = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T002WorldWhiteTokenSprite/T002Button").GetComponent<UIButton>();    
@@ -445,7 +445,7 @@ public static partial class UIData {
       t003WorldGreenTokenLabel = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T003WorldWhiteTokenSprite/T003WorldGreenTokenLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T003WorldWhiteTokenSprite/T003Button/T003Grid")!=null)
-      t003Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T003WorldWhiteTokenSprite/T003Button/T003Grid").GetComponent<GameObject>();    
+      t003Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T003WorldWhiteTokenSprite/T003Button/T003Grid");    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T003WorldWhiteTokenSprite/T003Button")!=null)
       t003Button = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T003WorldWhiteTokenSprite/T003Button").GetComponent<UIButton>();    
@@ -460,7 +460,7 @@ public static partial class UIData {
       t004WorldGreenTokenLabel = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T004WorldWhiteTokenSprite/T004WorldGreenTokenLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T004WorldWhiteTokenSprite/T004Button/T004Grid")!=null)
-      t004Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T004WorldWhiteTokenSprite/T004Button/T004Grid").GetComponent<GameObject>();    
+      t004Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T004WorldWhiteTokenSprite/T004Button/T004Grid");    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T004WorldWhiteTokenSprite/T004Button")!=null)
       t004Button = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T004WorldWhiteTokenSprite/T004Button").GetComponent<UIButton>();    
@@ -475,7 +475,7 @@ public static partial class UIData {
       t005WorldGreenTokenLabel = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T005WorldWhiteTokenSprite/T005WorldGreenTokenLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T005WorldWhiteTokenSprite/T005Button/T005Grid")!=null)
-      t005Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T005WorldWhiteTokenSprite/T005Button/T005Grid").GetComponent<GameObject>();    
+      t005Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T005WorldWhiteTokenSprite/T005Button/T005Grid");    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T005WorldWhiteTokenSprite/T005Button")!=null)
       t005Button = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T005WorldWhiteTokenSprite/T005Button").GetComponent<UIButton>();    
@@ -490,7 +490,7 @@ public static partial class UIData {
       t006WorldGreenTokenLabel = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T006WorldWhiteTokenSprite/T006WorldGreenTokenLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T006WorldWhiteTokenSprite/T006Button/T006Grid")!=null)
-      t006Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T006WorldWhiteTokenSprite/T006Button/T006Grid").GetComponent<GameObject>();    
+      t006Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T006WorldWhiteTokenSprite/T006Button/T006Grid");    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T006WorldWhiteTokenSprite/T006Button")!=null)
       t006Button = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T006WorldWhiteTokenSprite/T006Button").GetComponent<UIButton>();    
@@ -505,7 +505,7 @@ public static partial class UIData {
       t007WorldGreenTokenLabel = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T007WorldWhiteTokenSprite/T007WorldGreenTokenLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T007WorldWhiteTokenSprite/T007Button/T007Grid")!=null)
-      t007Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T007WorldWhiteTokenSprite/T007Button/T007Grid").GetComponent<GameObject>();    
+      t007Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T007WorldWhiteTokenSprite/T007Button/T007Grid");    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T007WorldWhiteTokenSprite/T007Button")!=null)
       t007Button = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T007WorldWhiteTokenSprite/T007Button").GetComponent<UIButton>();    
@@ -520,7 +520,7 @@ public static partial class UIData {
       t008WorldGreenTokenLabel = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T008WorldWhiteTokenSprite/T008WorldGreenTokenLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T008WorldWhiteTokenSprite/T008Button/T008Grid")!=null)
-      t008Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T008WorldWhiteTokenSprite/T008Button/T008Grid").GetComponent<GameObject>();    
+      t008Grid = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T008WorldWhiteTokenSprite/T008Button/T008Grid");    
 
     if (GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T008WorldWhiteTokenSprite/T008Button")!=null)
       t008Button = GameObject.Find("EndGamePanel/WorldsLineWhiteSprite/T008WorldWhiteTokenSprite/T008Button").GetComponent<UIButton>();    
@@ -592,7 +592,7 @@ public static partial class UIData {
       slot1FrameSprite = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot1Panel/Slot1FrameSprite").GetComponent<UISprite>();    
 
     if (GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot1Panel/Slot1PlusSprite/slot1Shaft")!=null)
-      slot1Shaft = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot1Panel/Slot1PlusSprite/slot1Shaft").GetComponent<GameObject>();    
+      slot1Shaft = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot1Panel/Slot1PlusSprite/slot1Shaft");    
 
     if (GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot1Panel/Slot1PlusSprite/slot1PlusLabel")!=null)
       slot1PlusLabel = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot1Panel/Slot1PlusSprite/slot1PlusLabel").GetComponent<UILabel>();    
@@ -664,7 +664,7 @@ public static partial class UIData {
       slot2FrameSprite = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot2Panel/Slot2FrameSprite").GetComponent<UISprite>();    
 
     if (GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot2Panel/Slot2PlusSprite/slot2Shaft")!=null)
-      slot2Shaft = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot2Panel/Slot2PlusSprite/slot2Shaft").GetComponent<GameObject>();    
+      slot2Shaft = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot2Panel/Slot2PlusSprite/slot2Shaft");    
 
     if (GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot2Panel/Slot2PlusSprite/slot2PlusLabel")!=null)
       slot2PlusLabel = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot2Panel/Slot2PlusSprite/slot2PlusLabel").GetComponent<UILabel>();    
@@ -730,7 +730,7 @@ public static partial class UIData {
       slot3FrameSprite = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot3Panel/Slot3FrameSprite").GetComponent<UISprite>();    
 
     if (GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot3Panel/Slot3PlusSprite/slot3Shaft")!=null)
-      slot3Shaft = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot3Panel/Slot3PlusSprite/slot3Shaft").GetComponent<GameObject>();    
+      slot3Shaft = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot3Panel/Slot3PlusSprite/slot3Shaft");    
 
     if (GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot3Panel/Slot3PlusSprite/slot3PlusLabel")!=null)
       slot3PlusLabel = GameObject.Find("BumperPanel/NonChallengePanel/anchorBoosterSprite/Slot3Panel/Slot3PlusSprite/slot3PlusLabel").GetComponent<UILabel>();    
@@ -988,7 +988,7 @@ public static partial class UIData {
       facebookLeaderboardUIGrid = GameObject.Find("FacebookLeaderboardPanel/FacebookLeaderboardScrollView/FacebookLeaderboardUIGrid").GetComponent<UIGrid>();    
 
     if (GameObject.Find("FacebookLeaderboardPanel/FacebookLeaderboardScrollView/Grid_50")!=null)
-      grid_50 = GameObject.Find("FacebookLeaderboardPanel/FacebookLeaderboardScrollView/Grid_50").GetComponent<GameObject>();    
+      grid_50 = GameObject.Find("FacebookLeaderboardPanel/FacebookLeaderboardScrollView/Grid_50");    
 
     if (GameObject.Find("FacebookLeaderboardPanel/FacebookLeaderboardScrollView")!=null)
       facebookLeaderboardScrollView = GameObject.Find("FacebookLeaderboardPanel/FacebookLeaderboardScrollView").GetComponent<UIScrollView>();    
@@ -1003,7 +1003,7 @@ public static partial class UIData {
       tutoPanel = GameObject.Find("TutoPanel").GetComponent<UIPanel>();    
 
     if (GameObject.Find("AchievementPanel/AchvPanelTitleLabel/AchvPanelTitleLabelShadow")!=null)
-      achvPanelTitleLabelShadow = GameObject.Find("AchievementPanel/AchvPanelTitleLabel/AchvPanelTitleLabelShadow").GetComponent<GameObject>();    
+      achvPanelTitleLabelShadow = GameObject.Find("AchievementPanel/AchvPanelTitleLabel/AchvPanelTitleLabelShadow");    
 
     if (GameObject.Find("AchievementPanel/AchvPanelTitleLabel")!=null)
       achvPanelTitleLabel = GameObject.Find("AchievementPanel/AchvPanelTitleLabel").GetComponent<UILabel>();    
@@ -1036,10 +1036,10 @@ public static partial class UIData {
       shopTitleOmbreLabel = GameObject.Find("ShopPanel/ShopTitleOmbreLabel").GetComponent<UILabel>();    
 
     if (GameObject.Find("ShopPanel/ShopTitleLeftSpite")!=null)
-      shopTitleLeftSpite = GameObject.Find("ShopPanel/ShopTitleLeftSpite").GetComponent<GameObject>();    
+      shopTitleLeftSpite = GameObject.Find("ShopPanel/ShopTitleLeftSpite");    
 
     if (GameObject.Find("ShopPanel/ShopTitleRightSpite")!=null)
-      shopTitleRightSpite = GameObject.Find("ShopPanel/ShopTitleRightSpite").GetComponent<GameObject>();    
+      shopTitleRightSpite = GameObject.Find("ShopPanel/ShopTitleRightSpite");    
 
     if (GameObject.Find("ShopPanel/PromoButton/PromoLabel")!=null)
       promoLabel = GameObject.Find("ShopPanel/PromoButton/PromoLabel").GetComponent<UILabel>();    
@@ -1186,157 +1186,157 @@ public static partial class UIData {
       arrowSelectorSprite = GameObject.Find("CharacterPanel/ArrowSelectorSprite").GetComponent<UISprite>();    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel000")!=null)
-      questLabel000 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel000").GetComponent<GameObject>();    
+      questLabel000 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel000");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel001")!=null)
-      questLabel001 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel001").GetComponent<GameObject>();    
+      questLabel001 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel001");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel002")!=null)
-      questLabel002 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel002").GetComponent<GameObject>();    
+      questLabel002 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel002");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel003")!=null)
-      questLabel003 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel003").GetComponent<GameObject>();    
+      questLabel003 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel003");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel004")!=null)
-      questLabel004 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel004").GetComponent<GameObject>();    
+      questLabel004 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel004");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel005")!=null)
-      questLabel005 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel005").GetComponent<GameObject>();    
+      questLabel005 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel005");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel006")!=null)
-      questLabel006 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel006").GetComponent<GameObject>();    
+      questLabel006 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel006");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel007")!=null)
-      questLabel007 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel007").GetComponent<GameObject>();    
+      questLabel007 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel007");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel008")!=null)
-      questLabel008 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel008").GetComponent<GameObject>();    
+      questLabel008 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel008");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel009")!=null)
-      questLabel009 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel009").GetComponent<GameObject>();    
+      questLabel009 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel009");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel010")!=null)
-      questLabel010 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel010").GetComponent<GameObject>();    
+      questLabel010 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel010");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel011")!=null)
-      questLabel011 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel011").GetComponent<GameObject>();    
+      questLabel011 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel011");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel012")!=null)
-      questLabel012 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel012").GetComponent<GameObject>();    
+      questLabel012 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel012");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel013")!=null)
-      questLabel013 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel013").GetComponent<GameObject>();    
+      questLabel013 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel013");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel014")!=null)
-      questLabel014 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel014").GetComponent<GameObject>();    
+      questLabel014 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel014");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel015")!=null)
-      questLabel015 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel015").GetComponent<GameObject>();    
+      questLabel015 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel015");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel016")!=null)
-      questLabel016 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel016").GetComponent<GameObject>();    
+      questLabel016 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel016");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel017")!=null)
-      questLabel017 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel017").GetComponent<GameObject>();    
+      questLabel017 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel017");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel018")!=null)
-      questLabel018 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel018").GetComponent<GameObject>();    
+      questLabel018 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel018");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel019")!=null)
-      questLabel019 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel019").GetComponent<GameObject>();    
+      questLabel019 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel019");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel020")!=null)
-      questLabel020 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel020").GetComponent<GameObject>();    
+      questLabel020 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel020");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel021")!=null)
-      questLabel021 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel021").GetComponent<GameObject>();    
+      questLabel021 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel021");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel022")!=null)
-      questLabel022 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel022").GetComponent<GameObject>();    
+      questLabel022 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel022");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel023")!=null)
-      questLabel023 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel023").GetComponent<GameObject>();    
+      questLabel023 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel023");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel024")!=null)
-      questLabel024 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel024").GetComponent<GameObject>();    
+      questLabel024 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel024");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel025")!=null)
-      questLabel025 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel025").GetComponent<GameObject>();    
+      questLabel025 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel025");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel026")!=null)
-      questLabel026 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel026").GetComponent<GameObject>();    
+      questLabel026 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel026");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel027")!=null)
-      questLabel027 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel027").GetComponent<GameObject>();    
+      questLabel027 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel027");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel028")!=null)
-      questLabel028 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel028").GetComponent<GameObject>();    
+      questLabel028 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel028");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel029")!=null)
-      questLabel029 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel029").GetComponent<GameObject>();    
+      questLabel029 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel029");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel030")!=null)
-      questLabel030 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel030").GetComponent<GameObject>();    
+      questLabel030 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel030");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel031")!=null)
-      questLabel031 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel031").GetComponent<GameObject>();    
+      questLabel031 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel031");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel032")!=null)
-      questLabel032 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel032").GetComponent<GameObject>();    
+      questLabel032 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel032");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel033")!=null)
-      questLabel033 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel033").GetComponent<GameObject>();    
+      questLabel033 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel033");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel034")!=null)
-      questLabel034 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel034").GetComponent<GameObject>();    
+      questLabel034 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel034");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel035")!=null)
-      questLabel035 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel035").GetComponent<GameObject>();    
+      questLabel035 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel035");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel036")!=null)
-      questLabel036 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel036").GetComponent<GameObject>();    
+      questLabel036 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel036");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel037")!=null)
-      questLabel037 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel037").GetComponent<GameObject>();    
+      questLabel037 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel037");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel038")!=null)
-      questLabel038 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel038").GetComponent<GameObject>();    
+      questLabel038 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel038");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel039")!=null)
-      questLabel039 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel039").GetComponent<GameObject>();    
+      questLabel039 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel039");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel040")!=null)
-      questLabel040 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel040").GetComponent<GameObject>();    
+      questLabel040 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel040");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel041")!=null)
-      questLabel041 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel041").GetComponent<GameObject>();    
+      questLabel041 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel041");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel042")!=null)
-      questLabel042 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel042").GetComponent<GameObject>();    
+      questLabel042 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel042");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel043")!=null)
-      questLabel043 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel043").GetComponent<GameObject>();    
+      questLabel043 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel043");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel044")!=null)
-      questLabel044 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel044").GetComponent<GameObject>();    
+      questLabel044 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel044");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel045")!=null)
-      questLabel045 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel045").GetComponent<GameObject>();    
+      questLabel045 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel045");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel046")!=null)
-      questLabel046 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel046").GetComponent<GameObject>();    
+      questLabel046 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel046");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel047")!=null)
-      questLabel047 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel047").GetComponent<GameObject>();    
+      questLabel047 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel047");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel048")!=null)
-      questLabel048 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel048").GetComponent<GameObject>();    
+      questLabel048 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel048");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel049")!=null)
-      questLabel049 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel049").GetComponent<GameObject>();    
+      questLabel049 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel049");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel050")!=null)
-      questLabel050 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel050").GetComponent<GameObject>();    
+      questLabel050 = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid/QuestLabel050");    
 
     if (GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid")!=null)
       uIWrapContentCharsQuestUIGrid = GameObject.Find("CharacterPanel/CharacterQuestPanel/CharacterQuestBackgroundSprite/CharacterQuestScrollView/UIWrapContentCharsQuestUIGrid").GetComponent<UIGrid>();    
@@ -1354,7 +1354,7 @@ public static partial class UIData {
       characterQuestPanel = GameObject.Find("CharacterPanel/CharacterQuestPanel").GetComponent<UIPanel>();    
 
     if (GameObject.Find("CharacterPanel/CameraCharacterShop")!=null)
-      cameraCharacterShop = GameObject.Find("CharacterPanel/CameraCharacterShop").GetComponent<GameObject>();    
+      cameraCharacterShop = GameObject.Find("CharacterPanel/CameraCharacterShop");    
 
     if (GameObject.Find("CharacterPanel")!=null)
       characterPanel = GameObject.Find("CharacterPanel").GetComponent<UIPanel>();    
@@ -1487,10 +1487,10 @@ public static partial class UIData {
       optionBackButton = GameObject.Find("OptionPanel/OptionBackButton").GetComponent<UIButton>();    
 
     if (GameObject.Find("OptionPanel/OptionTitleLabel/OptionTitleRightSpite")!=null)
-      optionTitleRightSpite = GameObject.Find("OptionPanel/OptionTitleLabel/OptionTitleRightSpite").GetComponent<GameObject>();    
+      optionTitleRightSpite = GameObject.Find("OptionPanel/OptionTitleLabel/OptionTitleRightSpite");    
 
     if (GameObject.Find("OptionPanel/OptionTitleLabel/OptionTitleLeftSpite")!=null)
-      optionTitleLeftSpite = GameObject.Find("OptionPanel/OptionTitleLabel/OptionTitleLeftSpite").GetComponent<GameObject>();    
+      optionTitleLeftSpite = GameObject.Find("OptionPanel/OptionTitleLabel/OptionTitleLeftSpite");    
 
     if (GameObject.Find("OptionPanel/OptionTitleLabel/OptionTitleShadowLabel")!=null)
       optionTitleShadowLabel = GameObject.Find("OptionPanel/OptionTitleLabel/OptionTitleShadowLabel").GetComponent<UILabel>();    
@@ -1624,7 +1624,7 @@ public static partial class UIData {
     // A root object, looked up without a parent path. Any active root-level object with this name
     // matches.
     if (GameObject.Find("MaskBought")!=null)
-      maskBought = GameObject.Find("MaskBought").GetComponent<GameObject>();    
+      maskBought = GameObject.Find("MaskBought");    
 
     if (GameObject.Find("FTLBlackScreenPanel/FTLBlackScreenSprite")!=null)
       fTLBlackScreenSprite = GameObject.Find("FTLBlackScreenPanel/FTLBlackScreenSprite").GetComponent<UISprite>();    
@@ -1651,7 +1651,7 @@ public static partial class UIData {
       backgroundCUSprite = GameObject.Find("CharacterUnlockedPanel/BackgroundCUSprite").GetComponent<UISprite>();    
 
     if (GameObject.Find("CharacterUnlockedPanel/CharacterContainerCU")!=null)
-      characterContainerCU = GameObject.Find("CharacterUnlockedPanel/CharacterContainerCU").GetComponent<GameObject>();    
+      characterContainerCU = GameObject.Find("CharacterUnlockedPanel/CharacterContainerCU");    
 
     if (GameObject.Find("CharacterUnlockedPanel/CharacterNextCUButton")!=null)
       characterNextCUButton = GameObject.Find("CharacterUnlockedPanel/CharacterNextCUButton").GetComponent<UIButton>();    
@@ -1693,25 +1693,25 @@ public static partial class UIData {
       eGPShareFBButton = GameObject.Find("EndGameDailyPanel/EGPShareFBButton").GetComponent<UIButton>();    
 
     if (GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/chestInte")!=null)
-      chestInte = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/chestInte").GetComponent<GameObject>();    
+      chestInte = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/chestInte");    
 
     if (GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/chestShaft")!=null)
-      chestShaft = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/chestShaft").GetComponent<GameObject>();    
+      chestShaft = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/chestShaft");    
 
     if (GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/bottom")!=null)
-      bottom = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/bottom").GetComponent<GameObject>();    
+      bottom = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/bottom");    
 
     if (GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/top")!=null)
-      top = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/top").GetComponent<GameObject>();    
+      top = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen/top");    
 
     if (GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen")!=null)
-      chestOpen = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen").GetComponent<GameObject>();    
+      chestOpen = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/chestOpen");    
 
     if (GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/ChestOpenFX")!=null)
       chestOpenFX = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest/ChestOpenFX").GetComponent<ParticleSystem>();    
 
     if (GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest")!=null)
-      chest = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest").GetComponent<GameObject>();    
+      chest = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite/chest");    
 
     if (GameObject.Find("EndGameDailyPanel/EGPCoffreSprite")!=null)
       eGPCoffreSprite = GameObject.Find("EndGameDailyPanel/EGPCoffreSprite").GetComponent<UISprite>();    
@@ -1723,7 +1723,7 @@ public static partial class UIData {
       eGPAmountRewardSprite = GameObject.Find("EndGameDailyPanel/EGPAmountRewardSprite").GetComponent<UISprite>();    
 
     if (GameObject.Find("EndGameDailyPanel/EGDBackgroundSpriteRays")!=null)
-      eGDBackgroundSpriteRays = GameObject.Find("EndGameDailyPanel/EGDBackgroundSpriteRays").GetComponent<GameObject>();    
+      eGDBackgroundSpriteRays = GameObject.Find("EndGameDailyPanel/EGDBackgroundSpriteRays");    
 
     if (GameObject.Find("EndGameDailyPanel/EGPAmountRewardALabel")!=null)
       eGPAmountRewardALabel = GameObject.Find("EndGameDailyPanel/EGPAmountRewardALabel").GetComponent<UILabel>();    
