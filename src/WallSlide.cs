@@ -15,6 +15,8 @@ public class WallSlide : MonoBehaviour, FMSstates
 
     private float gravityModifier;
 
+    private Coroutine delaySlideRoutine;
+
     private WallSlide()
     {
 
@@ -36,7 +38,10 @@ public class WallSlide : MonoBehaviour, FMSstates
         DP._currentState = "WallSlide";
 
         // The delay coroutine restarts on each entry, so _canSlide always begins false.
-        DP._playerController.StopCoroutine(DP._playerController.DelaySlide());
+        if (delaySlideRoutine != null)
+        {
+            DP._playerController.StopCoroutine(delaySlideRoutine);
+        }
 
         gravityModifier = 0;
 
@@ -45,7 +50,7 @@ public class WallSlide : MonoBehaviour, FMSstates
 
         // Presumably DelaySlide sets _canSlide to true after its delay, which starts the slide and
         // the dust below.
-        DP._playerController.StartCoroutine(DP._playerController.DelaySlide());
+        delaySlideRoutine = DP._playerController.StartCoroutine(DP._playerController.DelaySlide());
 
         if (DP._playerSide == "Left")
         {
@@ -101,7 +106,7 @@ public class WallSlide : MonoBehaviour, FMSstates
             doneFXOnce = true;
             if (DP._playerSide == "Left")
             {
-                ps = ParticlesManager.singleton._pool[10].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+                ps = ParticlesManager.singleton._pool[10].Find(x => x.gameObject.activeSelf == false)._ps;
                 ps.transform.parent.gameObject.SetActive(true);
                 ps.transform.parent.transform.parent = DP._player.transform;
                 ps.transform.parent.transform.localPosition = Vector3.zero;
@@ -109,7 +114,7 @@ public class WallSlide : MonoBehaviour, FMSstates
             }
             else
             {
-                ps = ParticlesManager.singleton._pool[9].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+                ps = ParticlesManager.singleton._pool[9].Find(x => x.gameObject.activeSelf == false)._ps;
                 ps.transform.parent.gameObject.SetActive(true);
                 ps.transform.parent.transform.parent = DP._player.transform;
                 ps.transform.parent.transform.localPosition = Vector3.zero;
