@@ -255,8 +255,8 @@ public class BonusFunctions : MonoBehaviour
             RWRD.ps.Stop();
             RWRD.ps.transform.parent.gameObject.SetActive(false);
         }
-        // Takes the first pool entry whose parent object is active.
-        RWRD.ps = ParticlesManager.singleton._pool[30].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+        // Takes the first free (inactive) pool entry.
+        RWRD.ps = ParticlesManager.singleton._pool[30].Find(x => !x.gameObject.activeSelf)._ps;
         RWRD.ps.transform.parent.gameObject.SetActive(true);
         RWRD.ps.transform.parent.transform.parent = UIData.mainMenuQuestRewardCoinsLabel.transform;
         RWRD.ps.transform.parent.transform.localPosition = new Vector3(0f, 0f, -1000f);
@@ -276,7 +276,7 @@ public class BonusFunctions : MonoBehaviour
             RWRD.ps.Stop();
             RWRD.ps.transform.parent.gameObject.SetActive(false);
         }
-        RWRD.ps = ParticlesManager.singleton._pool[31].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+        RWRD.ps = ParticlesManager.singleton._pool[31].Find(x => !x.gameObject.activeSelf)._ps;
         RWRD.ps.transform.parent.gameObject.SetActive(true);
         RWRD.ps.transform.parent.transform.parent = UIData.mainMenuQuestRewardGemsLabel.transform;
         RWRD.ps.transform.parent.transform.localPosition = new Vector3(0f, 0f, -1000f);
@@ -324,7 +324,7 @@ public class BonusFunctions : MonoBehaviour
 			}
 			// The bubble effect is parented to the player at its origin, so it follows the player
 			// into the run.
-			psBubble = ParticlesManager.singleton._pool[39].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+			psBubble = ParticlesManager.singleton._pool[39].Find(x => !x.gameObject.activeSelf)._ps;
 			psBubble.transform.parent.gameObject.SetActive(true);
 			psBubble.transform.parent.transform.parent = DP._player.transform;
 			psBubble.transform.parent.transform.localPosition = Vector3.zero;
@@ -341,7 +341,7 @@ public class BonusFunctions : MonoBehaviour
 			LevelManager.singleton._boostType.Add(BoostType.INVINCIBILITY);
 			// Unlike the bubble, any previous invincibility effect is not stopped before a new one
 			// is taken.
-			psInvincibility = ParticlesManager.singleton._pool[38].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+			psInvincibility = ParticlesManager.singleton._pool[38].Find(x => !x.gameObject.activeSelf)._ps;
 			psInvincibility.transform.parent.gameObject.SetActive(true);
 			psInvincibility.transform.parent.transform.parent = DP._player.transform;
 			psInvincibility.transform.parent.transform.localPosition = Vector3.zero;
@@ -460,7 +460,7 @@ public class BonusFunctions : MonoBehaviour
 			// Pool 24 is the gem purchase effect. Any other boughtType uses pool 23.
 			if(boughtType=="gem")
 			{
-				ps1 = ParticlesManager.singleton._pool[24].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+				ps1 = ParticlesManager.singleton._pool[24].Find(x => !x.gameObject.activeSelf)._ps;
 				ps1.transform.parent.gameObject.SetActive(true);
 				ps1.transform.parent.transform.position = current.transform.position;
 				ps1.Play();
@@ -468,7 +468,7 @@ public class BonusFunctions : MonoBehaviour
 			}
 			else
 			{
-				ps1 = ParticlesManager.singleton._pool[23].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+				ps1 = ParticlesManager.singleton._pool[23].Find(x => !x.gameObject.activeSelf)._ps;
 				ps1.transform.parent.gameObject.SetActive(true);
 				ps1.transform.parent.transform.position = current.transform.position;
 				ps1.Play();
@@ -482,7 +482,7 @@ public class BonusFunctions : MonoBehaviour
 			MenuManager.singleton._tmpBoosterB = type.ToString();
 			if(boughtType=="gem")
 			{
-				ps2 = ParticlesManager.singleton._pool[24].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+				ps2 = ParticlesManager.singleton._pool[24].Find(x => !x.gameObject.activeSelf)._ps;
 				ps2.transform.parent.gameObject.SetActive(true);
 				ps2.transform.parent.transform.position = current.transform.position;
 				ps2.Play();
@@ -490,7 +490,7 @@ public class BonusFunctions : MonoBehaviour
 			}
 			else
 			{
-				ps2 = ParticlesManager.singleton._pool[23].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+				ps2 = ParticlesManager.singleton._pool[23].Find(x => !x.gameObject.activeSelf)._ps;
 				ps2.transform.parent.gameObject.SetActive(true);
 				ps2.transform.parent.transform.position = current.transform.position;
 				ps2.Play();
@@ -509,7 +509,7 @@ public class BonusFunctions : MonoBehaviour
 			MenuManager.singleton._tmpBoosterC = type.ToString();
 			if(boughtType=="gem")
 			{
-				ps3 = ParticlesManager.singleton._pool[24].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+				ps3 = ParticlesManager.singleton._pool[24].Find(x => !x.gameObject.activeSelf)._ps;
 				ps3.transform.parent.gameObject.SetActive(true);
 				ps3.transform.parent.transform.position = current.transform.position;
 				ps3.Play();
@@ -517,7 +517,7 @@ public class BonusFunctions : MonoBehaviour
 			}
 			else
 			{
-				ps3 = ParticlesManager.singleton._pool[23].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+				ps3 = ParticlesManager.singleton._pool[23].Find(x => !x.gameObject.activeSelf)._ps;
 				ps3.transform.parent.gameObject.SetActive(true);
 				ps3.transform.parent.transform.position = current.transform.position;
 				ps3.Play();

@@ -209,7 +209,7 @@ public sealed class DoubleJump : FMSstates
 			DP._player.transform.position = DP._raycastHitFeetDown.point + DP._player.transform.up * 0.1f;
 			DP._playerController.ConfigureState(Run.Instance);
 			ps.Stop();
-			ps = ParticlesManager.singleton._pool[6].Find((Particles x) => !x.gameObject.activeSelf)._ps;
+			ps = ParticlesManager.singleton._pool[6].Find((Particles x) => x.transform.parent.gameObject.activeSelf)._ps;
 			ps.transform.parent.gameObject.SetActive(true);
 			ps.transform.parent.transform.parent = DP._player.transform;
 			ps.transform.parent.transform.position = DP._player.transform.position;

@@ -75,9 +75,8 @@ public class EndGameDaily : MonoBehaviour {
                     ps.Stop();
                     ps.transform.parent.gameObject.SetActive(false);
                 }
-                // Takes the first inactive entry from pool 44; Find returns null when all are
-                // active, and reading _ps then throws.
-                ps = ParticlesManager.singleton._pool[44].Find(x => !x.transform.parent.gameObject.activeSelf)._ps;
+                // Takes the first inactive entry from pool 44.
+                ps = ParticlesManager.singleton._pool[44].Find(x => !x.gameObject.activeSelf)._ps;
                 ps.transform.parent.gameObject.SetActive(true);
                 ps.transform.parent.transform.position = myChestShaft.transform.position + (Vector3.up * 0.1f);
                 ps.transform.parent.transform.localScale = Vector3.one;

@@ -64,7 +64,7 @@ public class GemsReward : Reward
 			RWRD.ps.transform.parent.gameObject.SetActive(false);
 		}
 		// Pool 31 is the gem effect. The previous effect is stopped and hidden first.
-		RWRD.ps = ParticlesManager.singleton._pool[31].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+		RWRD.ps = ParticlesManager.singleton._pool[31].Find(x => !x.gameObject.activeSelf)._ps;
 		RWRD.ps.transform.parent.gameObject.SetActive(true);
 		RWRD.ps.transform.parent.transform.parent = UIData.mainMenuQuestRewardGemsLabel.transform;
 		RWRD.ps.transform.parent.transform.localPosition = new Vector3(0,0,0);

@@ -181,7 +181,7 @@ public sealed class Jump : FMSstates
 			DP._playerController.ConfigureState (Run.Instance);
 			ps.Stop ();
 
-			ps = ParticlesManager.singleton._pool [6].Find (x => !x.gameObject.activeSelf)._ps;
+			ps = ParticlesManager.singleton._pool [6].Find (x => x.transform.parent.gameObject.activeSelf)._ps;
 			ps.transform.parent.gameObject.SetActive (true);
 			ps.transform.parent.transform.parent = DP._player.transform;
 			ps.transform.parent.transform.position = DP._player.transform.position;

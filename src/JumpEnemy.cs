@@ -44,9 +44,8 @@ public sealed class JumpEnemy : FMSstates
         // pool 19; both use the same multiplier.
         if (LevelManager.singleton._boostType.Exists(x=>x== BoostType.ENEMIESGIVESGEM))
         {
-            // The pool entry is picked by Find on activeSelf of its parent; if no entry matches,
-            // Find returns null and ._ps throws.
-            ps2 = ParticlesManager.singleton._pool[41].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+            // The first free (inactive) pool entry is picked.
+            ps2 = ParticlesManager.singleton._pool[41].Find(x => !x.gameObject.activeSelf)._ps;
             ps2.transform.parent.gameObject.SetActive(true);
             ps2.transform.parent.transform.parent = DP._player.transform;
             ps2.transform.parent.transform.localPosition = Vector3.zero;
@@ -62,7 +61,7 @@ public sealed class JumpEnemy : FMSstates
         }
         else
         {
-            ps2 = ParticlesManager.singleton._pool[19].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+            ps2 = ParticlesManager.singleton._pool[19].Find(x => !x.gameObject.activeSelf)._ps;
             ps2.transform.parent.gameObject.SetActive(true);
             ps2.transform.parent.transform.parent = DP._player.transform;
             ps2.transform.parent.transform.localPosition = Vector3.zero;

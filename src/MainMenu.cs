@@ -1091,10 +1091,8 @@ public class MainMenu : MonoBehaviour
         switch (_i)
         {
             case 0:
-                // Takes an entry from pool 32 whose parent is active, then re-parents it under the
-                // gift. Unlike the bar particles there is no try here, so a null result throws and
-                // the remaining steps of the redeem animation do not run.
-                ps = ParticlesManager.singleton._pool[32].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+                // Takes a free (inactive) entry from pool 32, then re-parents it under the gift.
+                ps = ParticlesManager.singleton._pool[32].Find(x => x.gameObject.activeSelf == false)._ps;
                 ps.transform.parent.gameObject.SetActive(true);
                 ps.transform.parent.transform.parent = UIData.redeem1Button.transform;
                 ps.transform.parent.transform.localPosition = new Vector3(0, 0, 0);
@@ -1108,7 +1106,7 @@ public class MainMenu : MonoBehaviour
                 UIData.backgroundObj3Sprite.transform.DOLocalMove(posInitRedeem2, 0.2f).SetDelay(0.25f).SetEase(Ease.InCubic).OnComplete(() => PopulateObj(0));
                 break;
             case 1:
-                ps = ParticlesManager.singleton._pool[32].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+                ps = ParticlesManager.singleton._pool[32].Find(x => x.gameObject.activeSelf == false)._ps;
                 ps.transform.parent.gameObject.SetActive(true);
                 ps.transform.parent.transform.parent = UIData.redeem2Button.transform;
                 ps.transform.parent.transform.localPosition = new Vector3(0, 0, 0);
@@ -1120,7 +1118,7 @@ public class MainMenu : MonoBehaviour
                 UIData.backgroundObj3Sprite.transform.DOLocalMove(posInitRedeem2, 0.2f).SetDelay(0.2f).SetEase(Ease.InCubic).OnComplete(() => PopulateObj(0));
                 break;
             case 2:
-                ps = ParticlesManager.singleton._pool[32].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+                ps = ParticlesManager.singleton._pool[32].Find(x => x.gameObject.activeSelf == false)._ps;
                 ps.transform.parent.gameObject.SetActive(true);
                 ps.transform.parent.transform.parent = UIData.redeem3Button.transform;
                 ps.transform.parent.transform.localPosition = new Vector3(0, 0, 0);
@@ -1473,7 +1471,7 @@ public class MainMenu : MonoBehaviour
                             // without its particle.
                             try
                             {
-                                ps2 = ParticlesManager.singleton._pool[29].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+                                ps2 = ParticlesManager.singleton._pool[29].Find(x => x.gameObject.activeSelf == false)._ps;
                                 ps2.transform.parent.gameObject.SetActive(true);
                                 ps2.transform.parent.transform.parent = mainMenuSlider[0].transform;
                                 ps2.transform.parent.transform.localPosition = new Vector3(-340, 0, 0);
@@ -1507,7 +1505,7 @@ public class MainMenu : MonoBehaviour
                             {
                                 // Same pattern as the first slot but drawing from pool 35, so each
                                 // bar uses its own pool and their particles never share an entry.
-                                ps3 = ParticlesManager.singleton._pool[35].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+                                ps3 = ParticlesManager.singleton._pool[35].Find(x => x.gameObject.activeSelf == false)._ps;
                                 ps3.transform.parent.gameObject.SetActive(true);
                                 ps3.transform.parent.transform.parent = mainMenuSlider[1].transform;
                                 ps3.transform.parent.transform.localPosition = new Vector3(-340, 0, 0);
@@ -1536,7 +1534,7 @@ public class MainMenu : MonoBehaviour
                             {
                                 // Third slot uses pool 36; CloseFX3 releases it once the move
                                 // tween completes.
-                                ps4 = ParticlesManager.singleton._pool[36].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+                                ps4 = ParticlesManager.singleton._pool[36].Find(x => x.gameObject.activeSelf == false)._ps;
                                 ps4.transform.parent.gameObject.SetActive(true);
                                 ps4.transform.parent.transform.parent = mainMenuSlider[2].transform;
                                 ps4.transform.parent.transform.localPosition = new Vector3(-340, 0, 0);
@@ -1863,7 +1861,7 @@ public class MainMenu : MonoBehaviour
 
         try
         {
-            ps5 = ParticlesManager.singleton._pool[29].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+            ps5 = ParticlesManager.singleton._pool[29].Find(x => x.gameObject.activeSelf == false)._ps;
             ps5.transform.parent.gameObject.SetActive(true);
             ps5.transform.parent.transform.parent = perso.transform;
             ps5.transform.parent.transform.localPosition = Vector3.zero;
@@ -1914,7 +1912,7 @@ public class MainMenu : MonoBehaviour
 
         // Pool 34 is taken without a try, so an empty pool throws here, before _animIsPlaying is
         // set.
-        ps5 = ParticlesManager.singleton._pool[34].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+        ps5 = ParticlesManager.singleton._pool[34].Find(x => x.gameObject.activeSelf == false)._ps;
         ps5.transform.parent.gameObject.SetActive(true);
         ps5.GetComponentInChildren<ParticleSystem>().transform.localPosition = new Vector3(0, 0.25f, 1);
         ps5.GetComponentInChildren<ParticleSystem>().transform.localScale = Vector3.one;

@@ -129,11 +129,11 @@ public class PauseMenu : MonoBehaviour
 			BonusFunctions.psBubble.Stop();
 			BonusFunctions.psBubble.transform.parent.gameObject.SetActive(false);
 		
-			// When the bubble effect is not the pooled clone, it is swapped for an active one from
+			// When the bubble effect is not the pooled clone, it is swapped for an inactive one from
 			// pool 40 and reattached to the player.
 			if (BonusFunctions.psBubble.transform.parent.name != "0040_bubblePop(Clone)(Clone)")
 			{
-				BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find(x=> x.transform.parent.gameObject.activeSelf)._ps;
+				BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find(x=> !x.gameObject.activeSelf)._ps;
 				BonusFunctions.psBubble.transform.parent.gameObject.SetActive(true);
 				BonusFunctions.psBubble.transform.parent.transform.parent = DP._player.transform;
 				BonusFunctions.psBubble.transform.parent.transform.localPosition = Vector3.zero;
@@ -197,7 +197,7 @@ public class PauseMenu : MonoBehaviour
 		
 			if (BonusFunctions.psBubble.transform.parent.name != "0040_bubblePop(Clone)(Clone)")
 			{
-				BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find(x=> x.transform.parent.gameObject.activeSelf)._ps;
+				BonusFunctions.psBubble = ParticlesManager.singleton._pool[40].Find(x=> !x.gameObject.activeSelf)._ps;
 				BonusFunctions.psBubble.transform.parent.gameObject.SetActive(true);
 				BonusFunctions.psBubble.transform.parent.transform.parent = DP._player.transform;
 				BonusFunctions.psBubble.transform.parent.transform.localPosition = Vector3.zero;

@@ -91,7 +91,7 @@ public class UperEnemy : Enemy {
 
 	void FXDeath()
 	{
-		ps = ParticlesManager.singleton._pool [28].Find(x => x.transform.parent.gameObject.activeSelf)._ps;
+		ps = ParticlesManager.singleton._pool [28].Find(x => !x.gameObject.activeSelf)._ps;
 		ps.transform.parent.gameObject.SetActive (true);
 		ps.transform.parent.transform.position = transform.position;
 		ps.Play ();

@@ -52,7 +52,7 @@ public class WallJump : FMSstates
             MenuManager.singleton._tmpCoins += (GV._coinMultiplier ? 2 : 1) * GV._item2x;
             GV._coinsCollectedCount += (GV._coinMultiplier ? 2 : 1) * GV._item2x;
 
-            ps2 = ParticlesManager.singleton._pool[19].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+            ps2 = ParticlesManager.singleton._pool[19].Find(x => x.gameObject.activeSelf == false)._ps;
 
             ps2.transform.parent.gameObject.SetActive(true);
             ps2.transform.parent.transform.parent = DP._player.transform;
@@ -64,7 +64,7 @@ public class WallJump : FMSstates
         if (DP._playerSide == "Left")
         {
             DP._playerAnimator.SetInteger("State", (int)AnimationState.wallJumpLeft);
-            ps = ParticlesManager.singleton._pool[8].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+            ps = ParticlesManager.singleton._pool[8].Find(x => x.gameObject.activeSelf == false)._ps;
 
             ps.transform.parent.gameObject.SetActive(true);
             ps.transform.parent.transform.parent = DP._player.transform;
@@ -75,7 +75,7 @@ public class WallJump : FMSstates
         {
             DP._playerAnimator.SetInteger("State", (int)AnimationState.wallJumpRight);
 
-            ps = ParticlesManager.singleton._pool[7].Find(x => x.transform.parent.gameObject.activeSelf == true)._ps;
+            ps = ParticlesManager.singleton._pool[7].Find(x => x.gameObject.activeSelf == false)._ps;
 
             ps.transform.parent.gameObject.SetActive(true);
             ps.transform.parent.transform.parent = DP._player.transform;
