@@ -238,7 +238,10 @@ public class MainMenu : MonoBehaviour
     {
         if(FBMScript.Instance.ScoreSetUp && FBMScript.Instance.ScoresDebug != null && FBMScript.Instance.FriendsPic != null)
         {
-            GV._highScoreDistance = FBMScript.Instance.TopScore;
+            if (GV._highScoreDistance < FBMScript.Instance.TopScore)
+            {
+                GV._highScoreDistance = FBMScript.Instance.TopScore;
+            }
         }
         else
         {
@@ -249,7 +252,7 @@ public class MainMenu : MonoBehaviour
 
     IEnumerator WaitForScore()
     {
-        while(!FBMScript.Instance.ScoreSetUp || FBMScript.Instance.FriendsPic == null)
+        while(!FBMScript.Instance.ScoreSetUp || FBMScript.Instance.ScoresDebug == null || FBMScript.Instance.FriendsPic == null)
         {
             yield return new WaitForSeconds(1f);
         }
