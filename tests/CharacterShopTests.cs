@@ -70,6 +70,19 @@ public class CharacterShopTests
 		}
 	}
 
+	// With the day's challenge done, the shop's run button starts one run: it builds one island, a landing and nine
+	// chunks.
+	[Fact]
+	public void WithTheDailyDoneTheShopsRunButtonStartsOneRun()
+	{
+		Host.Menu();
+		GV._isDailyDone = true;
+		Host.Click(UIData.characterButton);
+		Host.Seconds(0.5f);
+		Host.Click(UIData.characterInfiniteRunButton);
+		Assert.Equal(("Run", 9), (DP._currentState, UnityEngine.Analytics.Analytics.SentEvents.Count(e => e.Key == "Generate Island")));
+	}
+
 	// The menu's arrows pick among the owned characters only (the starter pack's three and Angelo), in shop order,
 	// wrapping at both ends; the pick runs and its quests show.
 	[Fact]

@@ -68,6 +68,22 @@ public class ServicesTests
 		Assert.Equal(2, FBMScript.Instance.FriendsPic.Count);
 	}
 
+	// Logging in keeps a local high score above the player's score on Facebook, and posts it.
+	[Fact]
+	public void LoggingInKeepsALocalHighScoreAboveFacebooksAndPostsIt()
+	{
+		Host.Menu();
+		GV._highScoreDistance = 1234;
+		FB.LogInForTest("me");
+		FB.SetGraphResultForTest("/app/scores?fields=score", "{\"data\":[{\"score\":500,\"user\":{\"id\":\"me\",\"name\":\"Ann\"}}]}");
+		FB.SetGraphResultForTest("me/picture?type=square&height=128&width=128", "{}", new Texture2D(128, 128));
+		Host.Click(UIData.challengeFriendsFacebookButton);
+		Host.Click(UIData.doLoginButton);
+		Host.Seconds(3);
+		GraphRequest post = Assert.Single(FB.GraphRequests, r => r.Method == HttpMethod.POST);
+		Assert.Equal((1234, "/me/scores", "1234"), (GV._highScoreDistance, post.Query, post.FormData["score"]));
+	}
+
 	[Fact]
 	public void ARewardedAdInThePauseMenuGivesAHeartAndNoAdGivesNothing()
 	{

@@ -80,6 +80,24 @@ public class StartTests
 		Assert.True(DP._player.transform.position.x > x + 1f);
 	}
 
+	// Presses that found no ad leave nothing behind: the ad that plays at last gives one more life, once.
+	[Fact]
+	public void OneMoreLifeComesOnceAfterPressesThatFoundNoAd()
+	{
+		Host.StartRun();
+		Host.Die();
+		foreach (bool ad in new[] { false, false, true })
+		{
+			if (ad)
+			{
+				AdinCube.Rewarded.ReadyForTest();
+			}
+			Host.Click(UIData.extraLifeEndRunButton);
+			Host.Seconds(1.5f);
+		}
+		Assert.Equal(("Run", 1), (DP._currentState, Facebook.Unity.FB.LoggedAppEvents.Count(e => e.Name == "Did replay in daily")));
+	}
+
 	// The menu's music plays on its clip; the options' music switch stops it.
 	[Fact]
 	public void TheMenuMusicPlaysAndTheOptionsSwitchStopsIt()
