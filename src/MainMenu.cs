@@ -330,6 +330,8 @@ public class MainMenu : MonoBehaviour
     private void OnAdHidden()
     {
         AdinCubeRewardedEventManager.OnAdHidden -= OnAdHidden;
+        AdinCubeRewardedEventManager.OnAdCompleted -= OnAdCompleted;
+        AdinCubeRewardedEventManager.OnError -= OnError;
     }
 
     /// <summary>
