@@ -110,6 +110,23 @@ public class FixesTests
 		Assert.Equal((10, 1, 1), (GV._gems, GV._extraLife, DP._followers.Count(f => f.gameObject.activeSelf)));
 	}
 
+	// A menu ad closed before its end pays nothing, then or at the next ad: the pause menu's ad gives its heart only.
+	[Fact]
+	public void AMenuAdClosedBeforeItsEndPaysNothingLater()
+	{
+		Host.Menu();
+		AdinCube.Rewarded.ReadyForTest(false);
+		Host.Click(UIData.adFreeRewardButton);
+		Host.Seconds(3);
+		Host.Click(UIData.startButton);
+		Host.Seconds(1);
+		Host.Click(UIData.inGamePauseButton);
+		AdinCube.Rewarded.ReadyForTest();
+		Host.Click(UIData.pauseExtralifeButton);
+		Host.Seconds(3);
+		Assert.Equal((0, 1), (GV._gems, GV._extraLife));
+	}
+
 	// Logged in, with Bob at 100 m (world 1, its second pin), Cy at 400 m (world 2) and the player, the end of a run
 	// in world 1 puts Bob's picture on his pin and Cy's on none.
 	[Fact]
