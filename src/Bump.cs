@@ -126,11 +126,11 @@ public sealed class Bump : FMSstates {
 
 	public void Execute(){
 
-		// Bump state 3 means the next level has been generated; the effect from pool 0 is attached
+		// Bump state 3 means the next level has been generated; the bump effect is attached
 		// only once per bump, guarded by doneOnce.
 		if (DP._bumpState == 3 && !doneOnce) {
 			doneOnce = true;
-			ps = ParticlesManager.singleton._pool [0].Find (x => !x.gameObject.activeSelf)._ps;
+			ps = ParticlesManager.singleton._pool [(int)ParticleType.BUMP].Find (x => !x.gameObject.activeSelf)._ps;
 			ps.transform.parent.gameObject.SetActive (true);
 			ps.transform.parent.transform.parent = DP._player.transform;
 			ps.transform.parent.transform.localPosition = Vector3.zero;

@@ -29,7 +29,7 @@ public class EndRunOneMoreLifeMenu : MonoBehaviour {
         {
             _timer = 0;
         }
-        if (_timer > 5)
+        if (_timer > _delay)
         {
             return;
         }
