@@ -80,9 +80,9 @@ public class CameraController : MonoBehaviour
 
 	private float ref2;
 
-	private float ref3;
+	private float _zVelocity;
 
-	private float ref4;
+	private float _yVelocity;
 
 	private bool switchClign;
 
@@ -274,15 +274,15 @@ public class CameraController : MonoBehaviour
 		case "mainmenustate":
 			if (MenuManager.singleton._stateMainMenu == 0)
 			{
-				// SmoothDamp smoothing time scales with frame time; ref4 carries its velocity
+				// SmoothDamp smoothing time scales with frame time; _yVelocity carries its velocity
 				// between frames.
-				targetY = Mathf.SmoothDamp(base.transform.position.y, DP._player.transform.position.y + 0.65f, ref ref4, 10f * Time.deltaTime);
+				targetY = Mathf.SmoothDamp(base.transform.position.y, DP._player.transform.position.y + 0.65f, ref _yVelocity, 10f * Time.deltaTime);
 				targetX = DP._player.transform.position.x + 0.1f;
 				targetZ = -1.9f;
 			}
 			else
 			{
-				targetY = Mathf.SmoothDamp(base.transform.position.y, DP._player.transform.position.y + 2.65f, ref ref4, 10f * Time.deltaTime);
+				targetY = Mathf.SmoothDamp(base.transform.position.y, DP._player.transform.position.y + 2.65f, ref _yVelocity, 10f * Time.deltaTime);
 				targetX = DP._player.transform.position.x + 0.1f;
 				targetZ = -1.9f;
 			}
@@ -539,11 +539,11 @@ public class CameraController : MonoBehaviour
 				_tmpX = DP._player.transform.position.x + 0.005f;
 				if (Camera.main.aspect >= 0.6f)
 				{
-					_tmpZ = Mathf.SmoothDamp(base.transform.position.z, DP._player.transform.position.z - 2f + 0.5f, ref ref3, 10f * Time.deltaTime);
+					_tmpZ = Mathf.SmoothDamp(base.transform.position.z, DP._player.transform.position.z - 2f + 0.5f, ref _zVelocity, 10f * Time.deltaTime);
 				}
 				else
 				{
-					_tmpZ = Mathf.SmoothDamp(base.transform.position.z, DP._player.transform.position.z - 2f, ref ref3, 10f * Time.deltaTime);
+					_tmpZ = Mathf.SmoothDamp(base.transform.position.z, DP._player.transform.position.z - 2f, ref _zVelocity, 10f * Time.deltaTime);
 				}
 			}
 			else
@@ -576,11 +576,11 @@ public class CameraController : MonoBehaviour
 			_tmpY = DP._player.transform.position.y + 0.33f;
 			if (Camera.main.aspect >= 0.6f)
 			{
-				_tmpZ = Mathf.SmoothDamp(base.transform.position.z, DP._player.transform.position.z - 8.5f + 0.5f, ref ref3, 225f * Time.deltaTime);
+				_tmpZ = Mathf.SmoothDamp(base.transform.position.z, DP._player.transform.position.z - 8.5f + 0.5f, ref _zVelocity, 225f * Time.deltaTime);
 			}
 			else
 			{
-				_tmpZ = Mathf.SmoothDamp(base.transform.position.z, DP._player.transform.position.z - 8.5f, ref ref3, 225f * Time.deltaTime);
+				_tmpZ = Mathf.SmoothDamp(base.transform.position.z, DP._player.transform.position.z - 8.5f, ref _zVelocity, 225f * Time.deltaTime);
 			}
 			base.transform.position = new Vector3(_tmpX, _tmpY, _tmpZ);
 			break;
