@@ -39,8 +39,8 @@ public class FollowPlayer : MonoBehaviour
     {
         _timer += Time.deltaTime;
         // Height ranges from 0.3 to 0.7 and distance from -0.55 to 0.15.
-        height = (float)System.Math.Cos((double)_timer / 2) * 0.2f + 0.5f;
-        distance = (float)System.Math.Sin((double)_timer) * 0.35f - 0.2f;
+        height = (float)System.Math.Cos(_timer / 2) * 0.2f + 0.5f;
+        distance = (float)System.Math.Sin(_timer) * 0.35f - 0.2f;
     }
 
 	void LateUpdate ()

@@ -36,8 +36,8 @@ public class FollowPlayerX2 : MonoBehaviour
     void Update()
     {
         _timer += Time.deltaTime;
-        height = (float)System.Math.Cos((double)_timer / 2) * 0.2f + 0.5f;
-        distance = (float)System.Math.Sin((double)_timer) * 0.35f - 0.2f;
+        height = (float)System.Math.Cos(_timer / 2) * 0.2f + 0.5f;
+        distance = (float)System.Math.Sin(_timer) * 0.35f - 0.2f;
     }
 
 	void LateUpdate ()

@@ -418,7 +418,7 @@ internal class GameManager : MonoBehaviour
 			// The player is placed at the start cell of the first queued chunk. Cell coordinates
 			// are halved and offset by 0.5, so a start of (4, 6) on a chunk at (10, 0) gives
 			// (12.5, 3.5). The state is configured again after the move.
-			DP._player.transform.position = new Vector3(LevelManager.singleton._queue[0].transform.position.x + (float)LevelManager.singleton._queue[0]._start.x / 2f + 0.5f, LevelManager.singleton._queue[0].transform.position.y + (float)LevelManager.singleton._queue[0]._start.y / 2f + 0.5f, DP._player.transform.position.z);
+			DP._player.transform.position = new Vector3(LevelManager.singleton._queue[0].transform.position.x + LevelManager.singleton._queue[0]._start.x / 2f + 0.5f, LevelManager.singleton._queue[0].transform.position.y + LevelManager.singleton._queue[0]._start.y / 2f + 0.5f, DP._player.transform.position.z);
 			DP._playerController.ConfigureState(Run.Instance);
 		}
 		catch (Exception ex)

@@ -735,7 +735,7 @@ public class MenuEndGame : MonoBehaviour {
 			profileFBtexture.transform.localScale /= 1000;
 			profileFBtexture.width -= 20;
 			profileFBtexture.height -= 20;
-			float alphaVal = 1f - ((float)j / (float)islandPics[i].Count);
+			float alphaVal = 1f - ((float)j / islandPics[i].Count);
 			profileFBtexture.color = new Color (1, 1, 1, alphaVal);
 			profileFBtexture.transform.localPosition = new Vector3((j * 25), (-1 * j * 25), 0) / 1000;
 			profileFBFrameTexture.gameObject.name = "T00" + (i + 1) + " FrameTexture";

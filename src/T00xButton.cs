@@ -31,13 +31,13 @@ public class T00xButton : MonoBehaviour {
 				// 1/panelNo. Every other layer steps 0.025 forward and gains 1/panelNo alpha, 0.25
 				// with 4 panels.
 				if(v.y > -0.025f){
-					float temp = 1.0f/(float)panelNo;
+					float temp = 1.0f/panelNo;
 					gameObject.GetComponentsInChildren<UITexture> () [i * 2].transform.localPosition = new Vector3 (-f, f, 0);
 					gameObject.GetComponentsInChildren<UITexture> () [i * 2].color = new Color(c.r, c.g, c.b, temp);
 					gameObject.GetComponentsInChildren<UITexture> () [i * 2 + 1].transform.localPosition = new Vector3 (-f, f, 0);
 					gameObject.GetComponentsInChildren<UITexture> () [i * 2 + 1].color = new Color(c.r, c.g, c.b, temp);
 				}else{
-					float temp = c.a + 1.0f/(float)panelNo;
+					float temp = c.a + 1.0f/panelNo;
 					gameObject.GetComponentsInChildren<UITexture> () [i * 2].transform.localPosition += new Vector3(-0.025f, 0.025f, 0);
 					gameObject.GetComponentsInChildren<UITexture> () [i * 2].color = new Color(c.r, c.g, c.b, temp);
 					gameObject.GetComponentsInChildren<UITexture> () [i * 2 + 1].transform.localPosition += new Vector3 (-0.025f, 0.025f, 0);
