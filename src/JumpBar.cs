@@ -117,9 +117,9 @@ public class JumpBar : FMSstates
 			_yForce = (_yForce - DP._actGravity) * Time.deltaTime * 14;
 		}
 		if (DP._raycastHitFeetDown.point != Vector3.zero) {
-			// A Platform only catches the player once the bar jump's own vertical speed is no
-			// longer rising.
-			if (DP._raycastHitFeetDown.collider.gameObject.tag != "Platform" || (DP._raycastHitFeetDown.collider.gameObject.tag == "Platform" && JB._yInstSpeed <= 0)) {
+			// This reads WJ._yInstSpeed, not JB, so the Platform case follows the speed value kept
+			// in WJ.
+			if (DP._raycastHitFeetDown.collider.gameObject.tag != "Platform" || (DP._raycastHitFeetDown.collider.gameObject.tag == "Platform" && WJ._yInstSpeed <= 0)) {
 				DP._grounded = true;
 				DP._player.transform.position = new Vector3 (DP._player.transform.position.x, DP._raycastHitFeetDown.point.y, DP._player.transform.position.z);
 				DP._playerRigidbody.velocity = Vector3.zero;
