@@ -11,22 +11,54 @@ public class LevelTests
 	[Fact]
 	public void ATapOnABarThrowsThePlayerOffAndTheRunGoesOn()
 	{
-		Host.StartRun();
-		Host.Seconds(1f);
-		GameObject bar = (GameObject)Object.Instantiate(Resources.Load("Tiles/BAR"));
-		bar.transform.position = DP._player.transform.position + new Vector3(2.5f, 1.5f, 0f);
-		Host.Tap();
-		for (int i = 0; i < 50 && DP._currentState != "GrabBar"; i++)
-		{
-			Host.Frames(1);
-		}
-		Assert.Equal("GrabBar", DP._currentState);
+		GameObject bar = GrabABar(1.5f, true);
 		Host.Frames(10);
 		Host.Tap();
 		Assert.Equal("JumpBar", DP._currentState);
 		Host.Seconds(1f);
 		Assert.Equal("Run", DP._currentState);
 		Assert.True(DP._player.transform.position.x > bar.transform.position.x + 2f);
+	}
+
+	// A bar one unit above the ground, as the tutorial's, catches the running player; a tap on the Down side of the
+	// swing (beyond 225°) lets go one unit under the bar, on the ground: the player lands and runs on past the bar.
+	[Fact]
+	public void ALetGoOnTheDownSideOfALowBarLandsAndRunsOn()
+	{
+		GameObject bar = GrabABar(1f, false);
+		for (int i = 0; i < 50 && DP._player.transform.eulerAngles.z <= 225f; i++)
+		{
+			Host.Frames(1);
+		}
+		List<string> states = new List<string>();
+		System.Action<float, float> record = (scaled, unscaled) => states.Add(DP._currentState);
+		Engine.LateStep += record;
+		Host.Tap();
+		Host.Seconds(1f);
+		Engine.LateStep -= record;
+		Assert.Equal(Direction.down, GB._dir);
+		Assert.DoesNotContain("GrabBar", states);
+		Assert.Equal("Run", DP._currentState);
+		Assert.True(DP._player.transform.position.x > bar.transform.position.x + 2f);
+	}
+
+	// A second into a run, a bar is set 2.5 ahead at that height above the ground; the player, jumping or not, grabs it.
+	static GameObject GrabABar(float height, bool jump)
+	{
+		Host.StartRun();
+		Host.Seconds(1f);
+		GameObject bar = (GameObject)Object.Instantiate(Resources.Load("Tiles/BAR"));
+		bar.transform.position = DP._player.transform.position + new Vector3(2.5f, height, 0f);
+		if (jump)
+		{
+			Host.Tap();
+		}
+		for (int i = 0; i < 50 && DP._currentState != "GrabBar"; i++)
+		{
+			Host.Frames(1);
+		}
+		Assert.Equal("GrabBar", DP._currentState);
+		return bar;
 	}
 
 	// A new player's first tap starts the tutorial run: the tap, hold and bar hints show in the player's language,
