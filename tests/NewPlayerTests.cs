@@ -13,6 +13,9 @@ public class NewPlayerTests
 	public void FromTheFirstTapThroughTheFirstGiftAndTheShopToTheMenusStartButton()
 	{
 		Host.Boot();
+		// The daily tutorial's level is drawn from the date; a fixed one, its easiest chunk throughout, is the same any day.
+		ChunkChooser.singleton._challengeRunDiff.AddRange(Enumerable.Repeat(1, 80));
+		ChunkChooser.singleton._challengeRunChunk.AddRange(Enumerable.Repeat(0, 80));
 		User.Do("tap");
 		Host.Until(() => DP._currentState == "GrabBar");
 		User.Do("tap");
