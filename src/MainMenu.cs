@@ -48,12 +48,7 @@ public class MainMenu : MonoBehaviour
     {
         _shakePumpkin = 0;
 
-        // startButton gets two handlers, so a normal start calls StartRun from the GameManager and
-        // then DontDoDailyChallenge, which calls StartRun again; NGUI runs them in the order
-        // added.
-        ed = new EventDelegate(GameManager.singleton, "StartRun");
-        UIData.startButton.onClick.Add(ed);
-
+        // DontDoDailyChallenge clears the challenge flag and then calls StartRun once.
         ed = new EventDelegate(this, "DontDoDailyChallenge");
         UIData.startButton.onClick.Add(ed);
 

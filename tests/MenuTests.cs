@@ -16,8 +16,9 @@ public class MenuTests
 		Assert.Equal(1f, UIData.inGamePanel.alpha);
 		Assert.Equal("Run", DP._currentState);
 		Assert.True(DP._player.transform.position.x > x + 3f);
-		// The second handler starts a normal run, not the daily challenge left on before.
+		// The button starts one normal run, not the daily challenge left on before: one level of nine islands.
 		Assert.False(ChunkChooser.singleton._isInChallenge);
+		Assert.Equal(9, UnityEngine.Analytics.Analytics.SentEvents.Count(e => e.Key == "Generate Island"));
 		Assert.Equal(1f, UIData.metersLabel.alpha);
 	}
 
