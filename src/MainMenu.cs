@@ -1048,25 +1048,29 @@ public class MainMenu : MonoBehaviour
     }
 
     /// <summary>
-    /// Fades the main panel out and releases any bar particle still travelling, because its own
-    /// OnComplete may not run once the panel is hidden. CloseFX* dereferences the field directly,
-    /// so these null checks are what keep Close from throwing when no particle is out.
+    /// Fades the main panel out and releases any bar particle still travelling, after killing its
+    /// move tween so that tween's OnComplete does not run CloseFX* again on the cleared field.
+    /// CloseFX* dereferences the field directly, so these null checks are what keep Close from
+    /// throwing when no particle is out.
     /// </summary>
     public static void Close()
     {
         DOTween.To(() => UIData.mainPanel.alpha, x => UIData.mainPanel.alpha = x, 0, 0.25f).SetUpdate(true).SetEase(Ease.OutSine);
         if (ps2 != null)
         {
+            DOTween.Kill(ps2.transform.parent);
             CloseFX1();
         }
 
         if (ps3 != null)
         {
+            DOTween.Kill(ps3.transform.parent);
             CloseFX2();
         }
 
         if (ps4 != null)
         {
+            DOTween.Kill(ps4.transform.parent);
             CloseFX3();
         }
     }

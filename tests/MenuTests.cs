@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -20,6 +21,29 @@ public class MenuTests
 		Assert.False(ChunkChooser.singleton._isInChallenge);
 		Assert.Equal(9, UnityEngine.Analytics.Analytics.SentEvents.Count(e => e.Key == "Generate Island"));
 		Assert.Equal(1f, UIData.metersLabel.alpha);
+	}
+
+	// Home from a run with two jumps, the jump quest's bar fills with a particle; options, opened before it ends,
+	// take the particle back, and the bar's end logs no error.
+	[Fact]
+	public void OptionsOpenedWhileAQuestBarFillsLogNoError()
+	{
+		Host.StartRun();
+		for (int i = 0; i < 2; i++)
+		{
+			Host.Tap();
+			Host.Seconds(0.8f);
+		}
+		Host.Click(UIData.inGamePauseButton);
+		Host.Click(UIData.pauseHomeButton);
+		List<string> errors = new List<string>();
+		Application.LogCallback log = (message, stack, type) => { if (type == LogType.Error) errors.Add(message); };
+		Application.logMessageReceived += log;
+		Host.Frames(5);
+		Host.Click(UIData.optionButton);
+		Host.Seconds(1.5f);
+		Application.logMessageReceived -= log;
+		Assert.Equal((1f, 0), (UIData.optionPanel.alpha, errors.Count));
 	}
 
 	[Fact]

@@ -147,13 +147,13 @@ namespace DG.Tweening
 			return Add(new TweenerCore<Color, Color, ColorOptions>(getter, setter, endValue, duration, Color.LerpUnclamped, (a, b) => (float)Math.Sqrt(((Vector4)(b - a)).sqrMagnitude)));
 		}
 
-		// Stops the tweens with this id; with complete, they jump to their end and run OnComplete first.
+		// Stops the tweens with this id or target; with complete, they jump to their end and run OnComplete first.
 		public static int Kill(object targetOrId, bool complete = false)
 		{
 			int n = 0;
 			foreach (Tween t in tweens.ToArray())
 			{
-				if (!t.active || !Equals(t.id, targetOrId))
+				if (!t.active || !(Equals(t.id, targetOrId) || ReferenceEquals(t.target, targetOrId)))
 					continue;
 				n++;
 				if (complete)
